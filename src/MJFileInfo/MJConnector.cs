@@ -1,0 +1,33 @@
+using System.IO;
+
+namespace CyleDor.MJFileInfo
+{
+    public class MJConnector : MJFileInfo
+    {
+        public MJConnector()
+        {
+
+        }
+
+
+
+        public MJConnector(string u, string v) : base(u, v)
+        {
+
+        }
+
+
+
+        public override string getFileName()
+        {
+            return Path.GetFileName(SyoO5eEemYdbdwwX9n.FSyDbaPVeZtZW8t4c0.GDw8GNEBU);
+        }
+
+
+
+        public MJConnectorTmp toTemp()
+        {
+            return new MJConnectorTmp(Url, Ver);
+        }
+    }
+}

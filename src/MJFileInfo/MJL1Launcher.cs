@@ -1,0 +1,35 @@
+using CyleDor.MJCommons;
+
+namespace CyleDor.MJFileInfo
+{
+    public class MJL1Launcher : MJFileInfo
+    {
+        public static readonly string NANE = "Lineage_setResource.exe";
+
+        public MJL1Launcher()
+        {
+
+        }
+
+
+
+        public MJL1Launcher(string u, string v) : base(u, v)
+        {
+
+        }
+
+
+
+        public override string getFileName()
+        {
+            return NANE;
+        }
+
+
+
+        public override string getPath()
+        {
+            return MJL1Path.gnWnBq3p0E();
+        }
+    }
+}
