@@ -20,7 +20,7 @@ namespace CyleDor.MJFileInfo
 
         public override string getFileName()
         {
-            return Path.GetFileName(SyoO5eEemYdbdwwX9n.FSyDbaPVeZtZW8t4c0.GDw8GNEBU);
+            return Path.GetFileName(LauncherStartup.LauncherProgram.executablePath);
         }
 
 

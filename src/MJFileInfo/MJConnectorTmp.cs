@@ -21,7 +21,7 @@ namespace CyleDor.MJFileInfo
         public override string getFileName()
         {
             return string.Format("{0}{1}",
-                    Path.GetFileName(SyoO5eEemYdbdwwX9n.FSyDbaPVeZtZW8t4c0.GDw8GNEBU),
+                    Path.GetFileName(LauncherStartup.LauncherProgram.executablePath),
                     ".tmp");
         }
     }

@@ -68,7 +68,7 @@ namespace CyleDor.MJFileInfo
 
         public virtual string getPath()
         {
-            return Path.GetDirectoryName(SyoO5eEemYdbdwwX9n.FSyDbaPVeZtZW8t4c0.GDw8GNEBU);
+            return Path.GetDirectoryName(LauncherStartup.LauncherProgram.executablePath);
         }
 
 

@@ -127,6 +127,16 @@ namespace CyleDor.MJIO
 
 
 
+        /// <summary>
+        /// The inverse of mDecrypt over the text's UTF-8 bytes.
+        /// </summary>
+        public static byte[] encrypt(string s)
+        {
+            return mDecrypt(Encoding.UTF8.GetBytes(s));
+        }
+
+
+
         public static byte[] mDecrypt(byte[] b)
         {
             byte[] array = new byte[b.Length];

@@ -51,6 +51,13 @@ namespace CyleDor.MJUIContent {
  private DorbeRioGIF pictureGif;
  private DorbeRioButton siteButton;
  private MediaPlayer.MediaPlayerClass mediaPlayer;
+ public TotalLauncherWindow()
+{
+InitializeComponent();
+initialize();
+this.Icon=settings.ico;
+}
+
  [MethodImpl(MethodImplOptions.NoInlining)] protected void setLabelMessage(String
 s)
 {
@@ -123,7 +130,7 @@ return;
  [MethodImpl(MethodImplOptions.NoInlining)] private void onPatchCompleted(object b,
 RunWorkerCompletedEventArgs c)
 {
-if(Communicator.getInstance().ServerInformation.Linbin.isVersion()==MJInformationState.MJInformationIsSame)
+if(Communicator.getInstance().ServerInformation.Linbin.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
 onConnectReady(null,null);
 return;
@@ -629,7 +636,7 @@ if(!isReady)return;
 MJFastPing e=Communicator.getInstance().ListInformation.FastPing;
 if(e==null)return;
 if(string.IsNullOrEmpty(e.Url))return;
-if(e.isVersion()==MJInformationState.MJInformationIsSame)
+if(e.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
 onFastPingDownloaded(null,null);
 return;
@@ -754,7 +761,7 @@ return;
 this.setLabelMessage(MesssagingBox.message[2]);
 try
 {
-if(o.DLL.isVersion()==MJInformationState.MJInformationIsSame)
+if(o.DLL.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
 e.ReportProgress(50,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
 System.Threading.Thread.Sleep(300);
@@ -771,7 +778,7 @@ c.Result=failProgress(MesssagingBox.message[3]);return;
 }
 progressEvent.WaitOne();
 }
-if(o.Launcher.isVersion()==MJInformationState.MJInformationIsSame)
+if(o.Launcher.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
 e.ReportProgress(100,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
 e.ReportProgress(100,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
@@ -1145,7 +1152,7 @@ c.Dispose();
 BackgroundWorker b)
 {
 System.Diagnostics.Process d=null;
-CyleDor.Connector.Communicator e=null;
+CyleDor.Communicator e=null;
 IntPtr f=IntPtr.Zero;
 d=null;
 setLabelMessage(MesssagingBox.message[10]);

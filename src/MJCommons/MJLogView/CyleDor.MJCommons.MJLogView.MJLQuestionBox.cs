@@ -14,7 +14,7 @@ namespace CyleDor.MJCommons.MJLogView
         #region Static Methods
         public static bool show(string message)
         {
-            return show(SyoO5eEemYdbdwwX9n.FSyDbaPVeZtZW8t4c0.XpR2LsaOd.MainForm, message);
+            return show(LauncherStartup.LauncherProgram.appContext.MainForm, message);
         }
         private static bool show(Form parent, string message)
         {

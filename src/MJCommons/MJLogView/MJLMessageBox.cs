@@ -19,7 +19,7 @@ namespace CyleDor.MJCommons.MJLogView {
 		/// call blocks until it closes.
 		/// </summary>
 		public static void show(String message) {
-			Form mainForm = Program.appContext.MainForm;
+			Form mainForm = LauncherStartup.LauncherProgram.appContext.MainForm;
 			if (mainForm != null) {
 				if (mainForm.InvokeRequired) {
 					mainForm.Invoke(new Action<Form, string>(delegate (Form f, String m) {
