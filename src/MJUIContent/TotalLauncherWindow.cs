@@ -536,7 +536,8 @@ tickScale=currentTick.BackgroundImage.Width*0.01;
 listBrowser.ObjectForScripting=this;
 listBrowser.WebBrowserShortcutsEnabled=false;
 listBrowser.IsWebBrowserContextMenuEnabled=false;
-listBrowser.Navigate(MJIO.MJCryptor.uDecryptL(settings.LISTBYTES1));
+string d=fendetor.Properties.Settings.Default.ListUrl;
+listBrowser.Navigate(string.IsNullOrEmpty(d)?MJIO.MJCryptor.uDecryptL(settings.LISTBYTES1):d);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void onStartClick(Object b,
@@ -828,7 +829,8 @@ homeBrowser.ObjectForScripting=this;
 homeBrowser.WebBrowserShortcutsEnabled=false;
 homeBrowser.IsWebBrowserContextMenuEnabled=false;
 homeBrowser.Visible=false;
-homeBrowser.Navigate(MJIO.MJCryptor.uDecryptS(settings.SERVERBYTES1));
+string c=fendetor.Properties.Settings.Default.ServerUrl;
+homeBrowser.Navigate(string.IsNullOrEmpty(c)?MJIO.MJCryptor.uDecryptS(settings.SERVERBYTES1):c);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void onHomeDocumentCompleted(Object b,
@@ -874,6 +876,7 @@ isReady=true;
 this.setLabelMessage(string.Format(MesssagingBox.message[29],
 (c.ServerName)));
 Communicator.getInstance().ServerInformation=c;
+settings.servName=c.ServerName;
 if(!string.IsNullOrEmpty(c.Music.Url)&&!File.Exists(c.Music.getTotalPath()))
 {
 new CyleDor.MJCommons.MJDownloader(){fInfo=c.Music,

@@ -1,7 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using CyleDor.MJCommons;
@@ -71,54 +70,12 @@ namespace fendetor.Tests
             }
         }
 
-        /// <summary>
-        /// Serves body at /file on 127.0.0.1, and 404 anywhere else, until disposed.
-        /// </summary>
-        private sealed class FileServer : IDisposable
-        {
-            private readonly HttpListener listener = new HttpListener();
-
-            public string Url { get; }
-
-            public FileServer(byte[] body)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = string.Format("http://127.0.0.1:{0}/", port);
-                listener.Prefixes.Add(Url);
-                listener.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext context = listener.GetContext();
-                            if (context.Request.Url.AbsolutePath == "/file")
-                                context.Response.OutputStream.Write(body, 0, body.Length);
-                            else
-                                context.Response.StatusCode = 404;
-                            context.Response.Close();
-                        }
-                    }
-                    catch (Exception) { }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose()
-            {
-                listener.Close();
-            }
-        }
-
         [Fact]
         public void DownloadReplacesTheFileAndKeepsItOnFailure()
         {
             byte[] body = Encoding.UTF8.GetBytes("new patch");
             using (new GameFolder())
-            using (var server = new FileServer(body))
+            using (var server = new FileServer(new Dictionary<string, byte[]> { { "/file", body } }))
             {
                 var patch = new MJResourcePatch() { Url = server.Url + "file", Ver = "1" };
                 File.WriteAllText(patch.getTotalPath(), "old patch");
@@ -137,7 +94,7 @@ namespace fendetor.Tests
         {
             byte[] body = Encoding.UTF8.GetBytes("music");
             using (new GameFolder())
-            using (var server = new FileServer(body))
+            using (var server = new FileServer(new Dictionary<string, byte[]> { { "/file", body } }))
             {
                 var patch = new MJResourcePatch() { Url = server.Url + "file" };
                 var done = new ManualResetEvent(false);

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using CyleDor.MJIO;
 using Xunit;
 
@@ -54,6 +57,49 @@ namespace fendetor.Tests
             coded.Add(key[2]);
             coded.Add(key[3]);
             return MJCryptor.toHexString(coded.ToArray(), ",");
+        }
+    }
+
+    /// <summary>
+    /// Serves the given files by path on 127.0.0.1, and 404 for any other path, until disposed.
+    /// </summary>
+    public sealed class FileServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+
+        public string Url { get; }
+
+        public FileServer(Dictionary<string, byte[]> files)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = string.Format("http://127.0.0.1:{0}/", port);
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        byte[] body;
+                        if (files.TryGetValue(context.Request.Url.AbsolutePath, out body))
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                        else
+                            context.Response.StatusCode = 404;
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
         }
     }
 }

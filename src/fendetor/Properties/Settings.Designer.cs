@@ -16,5 +16,29 @@ namespace fendetor.Properties {
         }
         
         private static Settings defaultInstance = ((Settings)(Settings.Synchronized(new Settings())));
+        
+        /// <summary>
+        /// The update list page's address. Empty: the stored LISTBYTES1.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ListUrl {
+            get {
+                return ((string)(this["ListUrl"]));
+            }
+        }
+        
+        /// <summary>
+        /// The server information page's address. Empty: the stored SERVERBYTES1.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ServerUrl {
+            get {
+                return ((string)(this["ServerUrl"]));
+            }
+        }
     }
 }
