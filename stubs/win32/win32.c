@@ -13,6 +13,7 @@
  */
 #include <dlfcn.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
@@ -72,16 +73,19 @@ int UpdateLayeredWindow(void *hwnd, void *hdcDst, void *pptDst, void *psize, voi
         (int (*)(void *, const uint16_t *, const clsid_t *, void *))gdiplus("GdipSaveImageToFile");
     const char *file = getenv("LAYERED_WINDOW_PNG");
     dc_t *src = hdcSrc;
+    char temp[4096];
     uint16_t name[4096];
     size_t i;
 
     if (file == NULL || src == NULL || src->selected == NULL || save == NULL)
         return 1;
-    /* libgdiplus takes UTF-16 file names; a byte per character covers the paths used here. */
-    for (i = 0; file[i] != '\0' && i < 4095; i++)
-        name[i] = (unsigned char)file[i];
+    /* Written beside the file and renamed over it, so a reader never sees half a picture.
+       libgdiplus takes UTF-16 file names; a byte per character covers the paths used here. */
+    snprintf(temp, sizeof temp, "%s.part", file);
+    for (i = 0; temp[i] != '\0'; i++)
+        name[i] = (unsigned char)temp[i];
     name[i] = 0;
-    return save(src->selected, name, &png, NULL) == 0;
+    return save(src->selected, name, &png, NULL) == 0 && rename(temp, file) == 0;
 }
 
 int SetWindowPos(void *hwnd, void *after, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags) { return 1; }

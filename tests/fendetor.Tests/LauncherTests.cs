@@ -1,14 +1,14 @@
 using System.Collections.Generic;
-using System.Linq;
+using System.Diagnostics;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
+using System.Threading;
 using CyleDor;
 using CyleDor.Connector;
 using CyleDor.DorbeRio;
-using CyleDor.DorbeRio.Controls;
-using CyleDor.MJCommons.MJLogView;
+using CyleDor.MJCommons;
 using CyleDor.MJIO;
 using CyleDor.MJUIContent;
 using LauncherStartup;
@@ -22,32 +22,18 @@ namespace fendetor.Tests
     public class LauncherTests
     {
         /// <summary>
-        /// Runs a step and hands back its result. Each message box it opens is answered with OK,
-        /// and each question with No; their texts are added to shown.
+        /// Runs a worker step as its BackgroundWorker would and hands back its result.
         /// </summary>
-        internal static object runStep(TotalLauncherWindow window, string step, List<string> shown)
+        internal static object runStep(TotalLauncherWindow window, string step)
         {
             var args = new DoWorkEventArgs(null);
-            var timer = new Timer() { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is MJLMessageBox || f is MJLQuestionBox)).ToList())
-                {
-                    shown.Add(((DorbeRioLabel)box.Controls.Find("mblMessage", false)[0]).LabelMessage);
-                    box.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                typeof(TotalLauncherWindow).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(window, new object[] { new BackgroundWorker() { WorkerReportsProgress = true }, args });
-            }
-            finally
-            {
-                timer.Dispose();
-            }
+            invoke(window, step, new BackgroundWorker() { WorkerReportsProgress = true }, args);
             return args.Result;
+        }
+
+        internal static object invoke(TotalLauncherWindow window, string method, params object[] args)
+        {
+            return typeof(TotalLauncherWindow).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, args);
         }
 
         [Fact]
@@ -69,12 +55,127 @@ namespace fendetor.Tests
                 MesssagingBox.init();
                 try
                 {
-                    var shown = new List<string>();
-                    Assert.IsType<onProgressCompleted>(runStep(window, "updateLauncherWork", shown));
-                    Assert.Empty(shown);
+                    object result = null;
+                    Assert.Empty(Boxes.answered(() => result = runStep(window, "updateLauncherWork")));
+                    Assert.IsType<onProgressCompleted>(result);
 
                     Assert.Equal(dll, File.ReadAllBytes(Communicator.getInstance().ListInformation.DLL.getTotalPath()));
                     Assert.Equal(File.ReadAllBytes(typeof(LauncherTests).Assembly.Location), File.ReadAllBytes(resource));
+                }
+                finally
+                {
+                    LauncherProgram.executablePath = null;
+                }
+            }
+        }
+
+        private static KeyValuePair<byte, string> R(byte tag, string value)
+        {
+            return new KeyValuePair<byte, string>(tag, value);
+        }
+
+        /// <summary>
+        /// Server information read from a page with the given records, the client's and the
+        /// patch's first, and its CRC.
+        /// </summary>
+        private static MJServerInfo server(string patchUrl, params KeyValuePair<byte, string>[] records)
+        {
+            const string url = "http://127.0.0.1/server";
+            var all = new List<KeyValuePair<byte, string>> { R(3, "c"), R(4, "1"), R(5, patchUrl), R(6, "1") };
+            all.AddRange(records);
+            all.Add(R(17, MJCryptor.toHashString(MJCryptor.uEncryptS(url))));
+            return MJServerInfo.create(Page.encode(all, new byte[] { 3, 1, 4, 1 }), url);
+        }
+
+        private static byte[] zip(string name)
+        {
+            var memory = new MemoryStream();
+            using (var stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(memory))
+            {
+                stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
+                stream.Write(new byte[] { 42 }, 0, 1);
+            }
+            return memory.ToArray();
+        }
+
+        /// <summary>
+        /// Downloads and unpacks the patch as patchWork does, and hands back the boxes shown.
+        /// </summary>
+        private static List<string> patch(TotalLauncherWindow window, string url)
+        {
+            Communicator.getInstance().ServerInformation = server(url);
+            typeof(TotalLauncherWindow).GetField("progressEvent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new AutoResetEvent(false));
+            var worker = new BackgroundWorker() { WorkerReportsProgress = true };
+            return Boxes.answered(() =>
+            {
+                if ((bool)invoke(window, "downloadPatch", worker))
+                    invoke(window, "decodePatch", worker);
+            });
+        }
+
+        [Fact]
+        public void PatchIsDownloadedAndUnpackedIntoTheGameFolder()
+        {
+            MesssagingBox.init();
+            using (var game = new GameFolder())
+            using (var server = new FileServer(new Dictionary<string, byte[]> { { "/patch", zip("sprite/1.spr") }, { "/broken", new byte[] { 1, 2, 3, 4 } } }))
+            using (var window = new TotalLauncherWindow())
+            {
+                Assert.Empty(patch(window, server.Url + "patch"));
+                Assert.Equal(new byte[] { 42 }, File.ReadAllBytes(Path.Combine(game.Path, "sprite", "1.spr")));
+
+                Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_PATCH_LOADFAIL] }, patch(window, server.Url + "missing"));
+                Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_PATCH_DECODINGFAIL] }, patch(window, server.Url + "broken"));
+            }
+        }
+
+        [Fact]
+        public void ClientIsStartedInTheGameFolderWithTheChosenServer()
+        {
+            MesssagingBox.init();
+            using (var game = new GameFolder())
+            {
+                MJServerInfo info = server("p");
+                File.WriteAllText(info.Linbin.getTotalPath(), "#!/bin/sh\necho \"$@\" > started.txt\n");
+                // The file as it lies on disk: chmod doesn't share Mono's mapping of backslashes.
+                Process.Start("chmod", "+x \"" + Directory.GetFiles(game.Path).Single() + "\"").WaitForExit();
+                Communicator.getInstance().ServerInformation = info;
+
+                Assert.Empty(Boxes.answered(() => new MJL1Connector() { Address = new MJIPv4() { Address = "127.0.0.1", Port = "2000" } }.run()));
+                string started = Path.Combine(game.Path, "started.txt");
+                WindowTests.pump(() => File.Exists(started) && File.ReadAllText(started).Length > 0);
+                Assert.Equal("127.0.0.1 2000", File.ReadAllText(started).Trim());
+
+                Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_CONNECT_INVALIDDATA] },
+                        Boxes.answered(() => new MJL1Connector() { Address = new MJIPv4() { Address = "127.0.0.1" } }.run()));
+                Communicator.getInstance().ServerInformation = null;
+                Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_CONNECT_NOT_INITIALIZE] },
+                        Boxes.answered(() => new MJL1Connector() { Address = new MJIPv4() { Address = "127.0.0.1", Port = "2000" } }.run()));
+            }
+        }
+
+        [Fact]
+        public void SoundButtonStartsAndStopsTheMusic()
+        {
+            using (var game = new GameFolder())
+            using (var window = new TotalLauncherWindow())
+            {
+                LauncherProgram.executablePath = Path.Combine(game.Path, "fendetor.exe");
+                try
+                {
+                    MJServerInfo info = server("p", R(14, "http://127.0.0.1/music"));
+                    File.WriteAllBytes(info.Music.getTotalPath(), new byte[] { 1 });
+                    Communicator.getInstance().ServerInformation = info;
+                    FieldInfo player = typeof(TotalLauncherWindow).GetField("mediaPlayer", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                    invoke(window, "playMusic");
+                    var playing = (MediaPlayer.MediaPlayerClass)player.GetValue(window);
+                    Assert.Equal(MediaPlayer.MPPlayStateConstants.mpPlaying, playing.PlayState);
+                    Assert.Equal(info.Music.getTotalPath(), playing.FileName);
+
+                    invoke(window, "playMusic");
+                    Assert.NotEqual(MediaPlayer.MPPlayStateConstants.mpPlaying, playing.PlayState);
+                    Assert.Null(player.GetValue(window));
                 }
                 finally
                 {

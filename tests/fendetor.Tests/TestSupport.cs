@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using CyleDor.DorbeRio.Controls;
+using CyleDor.MJCommons.MJLogView;
 using CyleDor.MJIO;
+using System.Windows.Forms;
 using Xunit;
 
 // The launcher keeps its game folder in the working directory, which every test shares.
@@ -100,6 +104,36 @@ namespace fendetor.Tests
         public void Dispose()
         {
             listener.Close();
+        }
+    }
+
+    /// <summary>
+    /// Closes each message box and question that the launcher opens, and keeps their texts.
+    /// </summary>
+    public static class Boxes
+    {
+        public static List<string> answered(Action action)
+        {
+            var shown = new List<string>();
+            var timer = new System.Windows.Forms.Timer() { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is MJLMessageBox || f is MJLQuestionBox)).ToList())
+                {
+                    shown.Add(((DorbeRioLabel)box.Controls.Find("mblMessage", false)[0]).LabelMessage);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return shown;
         }
     }
 }

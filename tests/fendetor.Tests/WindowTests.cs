@@ -150,5 +150,27 @@ namespace fendetor.Tests
                 Assert.Equal(255, window.CurrentOpacity);
             }
         }
+
+        [Fact]
+        public void SwappedWindowBecomesTheMainOne()
+        {
+            var old = new Form();
+            var replacement = new Form();
+            old.Show();
+            LauncherProgram.appContext.MainForm = old;
+            try
+            {
+                CyleDor.Communicator.swapForm(old, replacement);
+
+                Assert.Same(replacement, LauncherProgram.appContext.MainForm);
+                Assert.True(old.IsDisposed);
+                Assert.True(replacement.Visible);
+            }
+            finally
+            {
+                LauncherProgram.appContext.MainForm = null;
+                replacement.Dispose();
+            }
+        }
     }
 }
