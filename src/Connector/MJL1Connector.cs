@@ -25,7 +25,7 @@ namespace CyleDor.Connector
         public void run()
         {
             MJServerInfo svrInfo = Communicator.getInstance().ServerInformation;
-            if (svrInfo == null || svrInfo.Linbin == null)
+            if (svrInfo == null)
             {
                 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_CONNECT_NOT_INITIALIZE]);
                 return;
