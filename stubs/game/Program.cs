@@ -1,5 +1,5 @@
 // Stand-in for the game's own programs, which can't be had here: the client (LINALL.BIN), the
-// resource launcher and the game's own resource launcher (lineage.exe), and the FastPing installer.
+// resource launcher and the game's own resource launcher (MJOrgnLauncher), and the FastPing installer.
 // Copied under those names (Mono runs a managed executable whatever its name), each copy appends
 // its name and command line to game.log beside it. Started with /taiwan, as the resource launchers
 // are, it applies the unpacked patch: it moves the files out of data, image, UI and sprite into
