@@ -5,33 +5,19 @@ using System.Text;
 using System.Threading;
 using CyleDor.MJCommons;
 using CyleDor.MJFileInfo;
-using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace fendetor.Tests
 {
     public class FileTests
     {
-        private static void zip(string path, params string[] names)
-        {
-            using (var stream = new ZipOutputStream(File.Create(path)))
-            {
-                foreach (string name in names)
-                {
-                    stream.PutNextEntry(new ZipEntry(name));
-                    byte[] data = Encoding.UTF8.GetBytes("content of " + name);
-                    stream.Write(data, 0, data.Length);
-                }
-            }
-        }
-
         [Fact]
         public void PatchIsUnpackedIntoTheGameFolderAndNothingEscapesIt()
         {
             using (var game = new GameFolder())
             {
                 var patch = new MJResourcePatch();
-                zip(patch.getTotalPath(), "data/a.pak", "../escaped.txt", "sprite/b.spr");
+                File.WriteAllBytes(patch.getTotalPath(), Page.zip("data/a.pak", "../escaped.txt", "sprite/b.spr"));
 
                 Assert.True(new MJZipDecoder() { fInfo = patch }.decodeSync());
 

@@ -13,6 +13,7 @@ using CyleDor.MJIO;
 using CyleDor.MJUIContent;
 using LauncherStartup;
 using Xunit;
+using static fendetor.Tests.Page;
 
 namespace fendetor.Tests
 {
@@ -49,9 +50,9 @@ namespace fendetor.Tests
                 File.Copy(typeof(LauncherTests).Assembly.Location, resource);
                 string url = server.Url + "list";
                 Communicator.getInstance().ListInformation = MJListInfo.create(Page.encode(new[] {
-                    new KeyValuePair<byte, string>(0, server.Url + "dll"), new KeyValuePair<byte, string>(1, "2.0.0.0"),
-                    new KeyValuePair<byte, string>(2, server.Url + "resource"), new KeyValuePair<byte, string>(3, "1.0.0.0"),
-                    new KeyValuePair<byte, string>(6, MJCryptor.toHashString(MJCryptor.uEncryptL(url))) }, new byte[] { 7, 7, 7, 7 }), url);
+                    R(0, server.Url + "dll"), R(1, "2.0.0.0"),
+                    R(2, server.Url + "resource"), R(3, "1.0.0.0"),
+                    R(6, MJCryptor.toHashString(MJCryptor.uEncryptL(url))) }, new byte[] { 7, 7, 7, 7 }), url);
                 MesssagingBox.init();
                 try
                 {
@@ -69,11 +70,6 @@ namespace fendetor.Tests
             }
         }
 
-        private static KeyValuePair<byte, string> R(byte tag, string value)
-        {
-            return new KeyValuePair<byte, string>(tag, value);
-        }
-
         /// <summary>
         /// Server information read from a page with the given records, the client's and the
         /// patch's first, and its CRC.
@@ -85,17 +81,6 @@ namespace fendetor.Tests
             all.AddRange(records);
             all.Add(R(17, MJCryptor.toHashString(MJCryptor.uEncryptS(url))));
             return MJServerInfo.create(Page.encode(all, new byte[] { 3, 1, 4, 1 }), url);
-        }
-
-        private static byte[] zip(string name)
-        {
-            var memory = new MemoryStream();
-            using (var stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(memory))
-            {
-                stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
-                stream.Write(new byte[] { 42 }, 0, 1);
-            }
-            return memory.ToArray();
         }
 
         /// <summary>
@@ -118,11 +103,11 @@ namespace fendetor.Tests
         {
             MesssagingBox.init();
             using (var game = new GameFolder())
-            using (var server = new FileServer(new Dictionary<string, byte[]> { { "/patch", zip("sprite/1.spr") }, { "/broken", new byte[] { 1, 2, 3, 4 } } }))
+            using (var server = new FileServer(new Dictionary<string, byte[]> { { "/patch", Page.zip("sprite/1.spr") }, { "/broken", new byte[] { 1, 2, 3, 4 } } }))
             using (var window = new TotalLauncherWindow())
             {
                 Assert.Empty(patch(window, server.Url + "patch"));
-                Assert.Equal(new byte[] { 42 }, File.ReadAllBytes(Path.Combine(game.Path, "sprite", "1.spr")));
+                Assert.Equal("content of sprite/1.spr", File.ReadAllText(Path.Combine(game.Path, "sprite", "1.spr")));
 
                 Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_PATCH_LOADFAIL] }, patch(window, server.Url + "missing"));
                 Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_PATCH_DECODINGFAIL] }, patch(window, server.Url + "broken"));

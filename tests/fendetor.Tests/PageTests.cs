@@ -3,17 +3,13 @@ using System.Drawing;
 using CyleDor.Connector;
 using CyleDor.MJIO;
 using Xunit;
+using static fendetor.Tests.Page;
 
 namespace fendetor.Tests
 {
     public class PageTests
     {
         private static readonly byte[] Key = { 0x5a, 0xc3, 0x17, 0x88 };
-
-        private static KeyValuePair<byte, string> R(byte tag, string value)
-        {
-            return new KeyValuePair<byte, string>(tag, value);
-        }
 
         [Fact]
         public void ServerPageIsReadForItsOwnUrl()

@@ -45,6 +45,29 @@ namespace fendetor.Tests
     /// </summary>
     public static class Page
     {
+        public static KeyValuePair<byte, string> R(byte tag, string value)
+        {
+            return new KeyValuePair<byte, string>(tag, value);
+        }
+
+        /// <summary>
+        /// A zip archive holding each name with the text "content of NAME".
+        /// </summary>
+        public static byte[] zip(params string[] names)
+        {
+            var memory = new MemoryStream();
+            using (var stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(memory))
+            {
+                foreach (string name in names)
+                {
+                    stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
+                    byte[] data = Encoding.UTF8.GetBytes("content of " + name);
+                    stream.Write(data, 0, data.Length);
+                }
+            }
+            return memory.ToArray();
+        }
+
         public static string encode(IEnumerable<KeyValuePair<byte, string>> records, byte[] key)
         {
             var plain = new List<byte>();
