@@ -9,7 +9,7 @@ namespace CyleDor.MJCommons
     /// </summary>
     public class MJWin32
     {
-        public const int GWL_EXSTYLE = -20;
+        public const int GWL_STYLE = -16;
         public const uint SWP_NOSIZE = 0x0001;
         public const uint WM_LBUTTONDOWN = 0x0201;
         public const uint WM_LBUTTONUP = 0x0202;

@@ -102,11 +102,13 @@ namespace CyleDor.MJCommons {
 			FileStream fs = null;
 			ZipInputStream stream = null;
 			try {
-				fs = new FileStream(fInfo.getTotalPath(), FileMode.Open);
+				fs = new FileStream(fInfo.getTotalPath(), FileMode.Open, FileAccess.Read);
 				stream = new ZipInputStream(fs);
 				Byte[] data = new Byte[2048];
 				DirectoryInfo root = CreateDirectory(fInfo.getPath());
 				ZipEntry entry = stream.GetNextEntry();
+				// The first entry that can't be written fails the decode once the rest are out.
+				Exception failure = null;
 				while (entry != null) {
 					try {
 						// GetFullPath resolves ".." segments, so the root check sees the real
@@ -123,15 +125,21 @@ namespace CyleDor.MJCommons {
 							writeFile(stream, data, info);
 							break;
 						}
-					} catch (Exception) {
+					} catch (Exception e) {
+						if (failure == null) {
+							failure = e;
+						}
 					} finally {
-						if (entry.Size != 0 && Changed != null) {
-							Changed((int)(fs.Length / entry.Size));
+						if (fs.Length != 0 && Changed != null) {
+							Changed((int)(fs.Position * 100 / fs.Length));
 						}
 						// Advancing here means a failing entry is left behind rather than retried
 						// forever.
 						entry = stream.GetNextEntry();
 					}
+				}
+				if (failure != null) {
+					throw failure;
 				}
 			} catch (Exception e) {
 				if (Error != null) {

@@ -103,12 +103,10 @@ namespace CyleDor.MJFileInfo
             if (string.IsNullOrEmpty(path))
                 return;
 
-            var dir = Path.GetDirectoryName(path);
-
-            if (Directory.Exists(dir))
+            if (Directory.Exists(path))
                 return;
 
-            Directory.CreateDirectory(dir);
+            Directory.CreateDirectory(path);
         }
 
 
@@ -124,7 +122,7 @@ namespace CyleDor.MJFileInfo
                 return;
 
             FileInfo fi = new FileInfo(path);
-            fi.Attributes = FileAttributes.Hidden;
+            fi.Attributes |= FileAttributes.Hidden;
         }
 
 

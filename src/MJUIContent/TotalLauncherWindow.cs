@@ -122,7 +122,7 @@ currentWorker.CancelAsync();
  [MethodImpl(MethodImplOptions.NoInlining)] private void onProgressWorkCompleted(object b,
 RunWorkerCompletedEventArgs c)
 {
-if((c.Result as onProgressCompleted)==null)
+if(c.Error!=null||c.Cancelled||(c.Result as onProgressCompleted)==null)
 return;
 (c.Result as onProgressCompleted)(null);
 }
@@ -149,6 +149,9 @@ runProgress(d);
  [MethodImpl(MethodImplOptions.NoInlining)] private void onConnectReady(object b,
 RunWorkerCompletedEventArgs c)
 {
+// After linbinWork, only its success (a loadServerPage result) leads on to the servers.
+if(c!=null&&(c.Error!=null||!new onProgressCompleted(loadServerPage).Equals(c.Result)))
+return;
 using(SelectWindow e=new SelectWindow())
 {
 e.ShowDialog();
@@ -775,6 +778,7 @@ f.IsHidden=true;
 startAutoProgress(e,0,50,10,10);
 if(!f.downloadFileSync())
 {
+e.CancelAsync();progressEvent.WaitOne();
 c.Result=failProgress(MesssagingBox.message[3]);return;
 }
 progressEvent.WaitOne();
@@ -793,6 +797,7 @@ IsHidden=true};
 startAutoProgress(e,50,100,10,10);
 if(!d.downloadFileSync())
 {
+e.CancelAsync();progressEvent.WaitOne();
 c.Result=failProgress(MesssagingBox.message[3]);
 return;
 }
@@ -802,7 +807,7 @@ this.setLabelMessage(MesssagingBox.message[4]);
 MJWin32.SetCurrentDirectory(CyleDor.MJCommons.MJL1Path.gnWnBq3p0E());
 c.Result=new onProgressCompleted(loadServerPage);
 }
-catch(Exception d){MJCommons.MJLogView.MJLMessageBox.show(d.StackTrace);}finally{if(progressEvent!=null){progressEvent.Close();progressEvent.Dispose();progressEvent=null;}}
+catch(Exception d){MJCommons.MJLogView.MJLMessageBox.show(d.StackTrace);c.Result=new onProgressCompleted(onFailCompleted);}finally{if(progressEvent!=null){progressEvent.Close();progressEvent.Dispose();progressEvent=null;}}
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private object failProgress(string b)
@@ -999,6 +1004,7 @@ setLabelMessage(MesssagingBox.message[31]);
 }
 else
 {
+e.CancelAsync();progressEvent.WaitOne();
 setLabelMessage(MesssagingBox.message[32]);
 }
 }
@@ -1040,6 +1046,7 @@ CyleDor.MJCommons.MJDownloader d=new CyleDor.MJCommons.MJDownloader()
 IsHidden=true};
 if(!d.downloadFileSync())
 {
+e.CancelAsync();progressEvent.WaitOne();
 c.Result=failProgress(MesssagingBox.message[13]);
 return;
 }
@@ -1119,6 +1126,7 @@ if(!new CyleDor.MJCommons.MJDownloader()
 {fInfo=(Communicator.getInstance().ServerInformation.Patch),
 IsHidden=true}.downloadFileSync())
 {
+b.CancelAsync();progressEvent.WaitOne();
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[6]);
 return(false);
 }
@@ -1134,6 +1142,7 @@ startAutoProgress(b,25,50,5,20);
 if(!new CyleDor.MJCommons.MJZipDecoder()
 {fInfo=(Communicator.getInstance().ServerInformation.Patch)}.decodeSync())
 {
+b.CancelAsync();progressEvent.WaitOne();
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[8]);
 return(false);
 }
@@ -1222,7 +1231,7 @@ while(true)
 MJWin32.SendMessage(c,MJWin32.WM_LBUTTONDOWN,0,0u);
 MJWin32.SendMessage(c,MJWin32.WM_LBUTTONUP,0,0u);
 System.Threading.Thread.Sleep(50);
-if((MJWin32.GetWindowLong(c,MJWin32.GWL_EXSTYLE)&0x10000000)!=0x10000000)
+if((MJWin32.GetWindowLong(c,MJWin32.GWL_STYLE)&0x10000000)!=0x10000000)
 return(true);
 if((d=d+1)>50)
 return(false);
@@ -1270,7 +1279,7 @@ while(true)
 MJWin32.GetWindowRect(i,ref o);
 MJWin32.GetWindowRect(e,ref s);
 u=o.right-o.left;
-v=s.right-o.left;
+v=s.right-s.left;
 if(u>=410&&v>=410)
 break;
 co=this.toPercent(v,x);

@@ -28,13 +28,22 @@ namespace fendetor.Tests
         }
 
         [Fact]
-        public void MissingPatchReportsItsError()
+        public void PatchThatCantBeReadOrWrittenReportsItsError()
         {
-            using (new GameFolder())
+            using (var game = new GameFolder())
             {
                 Exception error = null;
                 Assert.False(new MJZipDecoder() { fInfo = new MJResourcePatch(), Error = e => error = e }.decodeSync());
                 Assert.NotNull(error);
+
+                // A file stands where the patch needs a folder; the other entries are still written.
+                var patch = new MJResourcePatch();
+                File.WriteAllText(Path.Combine(game.Path, "UI"), "");
+                File.WriteAllBytes(patch.getTotalPath(), Page.zip("UI/c.tga", "data/a.pak"));
+                error = null;
+                Assert.False(new MJZipDecoder() { fInfo = patch, Error = e => error = e }.decodeSync());
+                Assert.IsAssignableFrom<IOException>(error);
+                Assert.True(File.Exists(Path.Combine(game.Path, "data", "a.pak")));
             }
         }
 

@@ -25,10 +25,10 @@ namespace fendetor.Tests
         /// <summary>
         /// Runs a worker step as its BackgroundWorker would and hands back its result.
         /// </summary>
-        internal static object runStep(TotalLauncherWindow window, string step)
+        internal static object runStep(TotalLauncherWindow window, string step, BackgroundWorker worker = null)
         {
             var args = new DoWorkEventArgs(null);
-            invoke(window, step, new BackgroundWorker() { WorkerReportsProgress = true }, args);
+            invoke(window, step, worker ?? new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true }, args);
             return args.Result;
         }
 
@@ -62,6 +62,18 @@ namespace fendetor.Tests
 
                     Assert.Equal(dll, File.ReadAllBytes(Communicator.getInstance().ListInformation.DLL.getTotalPath()));
                     Assert.Equal(File.ReadAllBytes(typeof(LauncherTests).Assembly.Location), File.ReadAllBytes(resource));
+
+                    // A failed download ends the step only once its progress has stopped.
+                    Communicator.getInstance().ListInformation.DLL.Url = server.Url + "missing";
+                    var worker = new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+                    bool returned = false;
+                    int late = 0;
+                    worker.ProgressChanged += (s, e) => { if (returned) late++; };
+                    Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE] },
+                            Boxes.answered(() => { result = runStep(window, "updateLauncherWork", worker); returned = true; }));
+                    Assert.IsType<onProgressCompleted>(result);
+                    Thread.Sleep(1000);
+                    Assert.Equal(0, late);
                 }
                 finally
                 {
@@ -90,7 +102,7 @@ namespace fendetor.Tests
         {
             Communicator.getInstance().ServerInformation = server(url);
             typeof(TotalLauncherWindow).GetField("progressEvent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new AutoResetEvent(false));
-            var worker = new BackgroundWorker() { WorkerReportsProgress = true };
+            var worker = new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
             return Boxes.answered(() =>
             {
                 if ((bool)invoke(window, "downloadPatch", worker))
@@ -136,6 +148,34 @@ namespace fendetor.Tests
                 Communicator.getInstance().ServerInformation = null;
                 Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_CONNECT_NOT_INITIALIZE] },
                         Boxes.answered(() => new MJL1Connector() { Address = new MJIPv4() { Address = "127.0.0.1", Port = "2000" } }.run()));
+
+                // A client that can't be brought up to date leads to no server choice.
+                using (var files = new FileServer(new Dictionary<string, byte[]>()))
+                using (var main = new System.Windows.Forms.Form())
+                using (var window = new TotalLauncherWindow())
+                {
+                    main.Show();
+                    LauncherProgram.appContext.MainForm = main;
+                    try
+                    {
+                        info.Linbin.Url = files.Url + "missing";
+                        info.Linbin.Ver = "2.0.0.0";
+                        Communicator.getInstance().ServerInformation = info;
+                        var pickerAt = WindowTests.clickWhenShown<SelectWindow>("mbbClose");
+                        FieldInfo worker = typeof(TotalLauncherWindow).GetField("currentWorker", BindingFlags.Instance | BindingFlags.NonPublic);
+                        Assert.Equal(new[] { MesssagingBox.message[MesssagingBox.MM_CONTROL_NEEDLINBIN], MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL] },
+                                Boxes.answered(() =>
+                                {
+                                    invoke(window, "onPatchCompleted", null, null);
+                                    WindowTests.pump(() => !((BackgroundWorker)worker.GetValue(window)).IsBusy);
+                                }));
+                        Assert.Null(pickerAt());
+                    }
+                    finally
+                    {
+                        LauncherProgram.appContext.MainForm = null;
+                    }
+                }
             }
         }
 

@@ -120,6 +120,26 @@ namespace fendetor.Tests
                 Assert.True(completed);
                 Assert.Equal(138, window.Now.Width);
                 Assert.Equal(209, window.Total.Width);
+
+                // A work that throws leaves the window to its later completion handlers.
+                var failing = new BackgroundWorker();
+                failing.DoWork += (s, e) => { throw new System.IO.IOException("disk full"); };
+                bool handled = false;
+                window.doProgress(failing);
+                failing.RunWorkerCompleted += (s, e) => handled = e.Error != null;
+                pump(() => handled);
+                Assert.True(handled);
+            }
+        }
+
+        [Fact]
+        public void LabelDrawsWithTheFontGivenBackToIt()
+        {
+            using (var label = new DorbeRioLabel() { Size = new Size(100, 20) })
+            {
+                label.LabelFont = label.LabelFont;
+                label.LabelMessage = "알림";
+                Assert.NotNull(label.getCurrentImage());
             }
         }
 

@@ -67,7 +67,9 @@ namespace CyleDor.DorbeRio.Controls
 			set
 			{
 				// A null value clears img_org, so later frames are not redrawn, while the last
-				// image stays as background.
+				// image stays as background. The image replaced is no longer animated.
+				if (img_org != null)
+					ImageAnimator.StopAnimate(img_org, new EventHandler(OnFrameChanged));
 				img_org = value;
 				if (img_org != null)
 				{
@@ -118,10 +120,10 @@ namespace CyleDor.DorbeRio.Controls
             {
                 try
                 {
-                    // ImageAnimator raises this on its own thread, so the redraw is marshalled to
-                    // the UI thread. Invoke throws if the control has no handle; that is only
-                    // traced.
-                    this.Invoke(new Action(DoInvote));
+                    // ImageAnimator raises this on its own thread, holding its lock, so the redraw
+                    // is posted to the UI thread without waiting for it. BeginInvoke throws if the
+                    // control has no handle; that is only traced.
+                    this.BeginInvoke(new Action(DoInvote));
                 }
                 catch (Exception ex)
                 {
@@ -171,6 +173,13 @@ namespace CyleDor.DorbeRio.Controls
 		protected override void updateUI()
 		{
 			loadImages();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			// The animator holds the handler, and with it the control, until it is stopped.
+			BaseImage = null;
+			base.Dispose(disposing);
 		}
 	}
 

@@ -106,8 +106,9 @@ namespace CyleDor.DorbeRio.Controls
 			get { return _labelFont; }
 			set
 			{
-				// The previous font is disposed, so the label owns any font given to it.
-				if (_labelFont != null)
+				// The previous font is disposed, so the label owns any font given to it; the same
+				// font given back stays.
+				if (_labelFont != null && _labelFont != value)
 					_labelFont.Dispose();
 				_labelFont = value;
 				if (_beginUpdate) return;

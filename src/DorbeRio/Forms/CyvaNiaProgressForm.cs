@@ -168,8 +168,8 @@ namespace CyleDor.DorbeRio.Forms
         private void progressCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Only a result that is an onProgressCompleted delegate is invoked, and always with
-            // null.
-            if (e.Result == null)
+            // null. A work that threw or was cancelled has no result to read.
+            if (e.Error != null || e.Cancelled || e.Result == null)
             {
                 return;
             }
