@@ -23,12 +23,20 @@ namespace fendetor.Tests
     public class LauncherTests
     {
         /// <summary>
+        /// A worker set up as the launcher's doProgress sets up its own.
+        /// </summary>
+        internal static BackgroundWorker stepWorker()
+        {
+            return new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+        }
+
+        /// <summary>
         /// Runs a worker step as its BackgroundWorker would and hands back its result.
         /// </summary>
         internal static object runStep(TotalLauncherWindow window, string step, BackgroundWorker worker = null)
         {
             var args = new DoWorkEventArgs(null);
-            invoke(window, step, worker ?? new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true }, args);
+            invoke(window, step, worker ?? stepWorker(), args);
             return args.Result;
         }
 
@@ -65,7 +73,7 @@ namespace fendetor.Tests
 
                     // A failed download ends the step only once its progress has stopped.
                     Communicator.getInstance().ListInformation.DLL.Url = server.Url + "missing";
-                    var worker = new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+                    var worker = stepWorker();
                     bool returned = false;
                     int late = 0;
                     worker.ProgressChanged += (s, e) => { if (returned) late++; };
@@ -102,7 +110,7 @@ namespace fendetor.Tests
         {
             Communicator.getInstance().ServerInformation = server(url);
             typeof(TotalLauncherWindow).GetField("progressEvent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, new AutoResetEvent(false));
-            var worker = new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            var worker = stepWorker();
             return Boxes.answered(() =>
             {
                 if ((bool)invoke(window, "downloadPatch", worker))
