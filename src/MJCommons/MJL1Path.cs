@@ -9,7 +9,7 @@ namespace CyleDor.MJCommons
         /// The game folder with a trailing separator. The launcher only starts in the folder that
         /// holds the game client, so that folder is the working directory.
         /// </summary>
-        public static string gnWnBq3p0E()
+        public static string getPath()
         {
             string path = Environment.CurrentDirectory;
             if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))

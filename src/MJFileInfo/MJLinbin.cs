@@ -16,7 +16,7 @@ namespace CyleDor.MJFileInfo
 
         public override string getPath()
         {
-            return MJL1Path.gnWnBq3p0E();
+            return MJL1Path.getPath();
         }
     }
 }

@@ -804,7 +804,7 @@ return;
 progressEvent.WaitOne();
 }
 this.setLabelMessage(MesssagingBox.message[4]);
-MJWin32.SetCurrentDirectory(CyleDor.MJCommons.MJL1Path.gnWnBq3p0E());
+MJWin32.SetCurrentDirectory(CyleDor.MJCommons.MJL1Path.getPath());
 c.Result=new onProgressCompleted(loadServerPage);
 }
 catch(Exception d){MJCommons.MJLogView.MJLMessageBox.show(d.StackTrace);c.Result=new onProgressCompleted(onFailCompleted);}finally{if(progressEvent!=null){progressEvent.Close();progressEvent.Dispose();progressEvent=null;}}
@@ -1242,7 +1242,7 @@ return(false);
 {
 try
 {
-string c=CyleDor.MJCommons.MJL1Path.gnWnBq3p0E();
+string c=CyleDor.MJCommons.MJL1Path.getPath();
 System.Threading.Thread.Sleep(1000);
 while(Directory.EnumerateFiles(c+"data").Count()+
 Directory.EnumerateFiles(c+"image").Count()+
@@ -1473,7 +1473,7 @@ EventArgs c)
 LoadPicture("https://blog.naver.com/",this.pictureGif);
 System.Net.WebClient e=new System.Net.WebClient();
 string d=CyleDor.MJCommons.
-MJL1Path.gnWnBq3p0E();
+MJL1Path.getPath();
 e.DownloadFileAsync(new Uri("http://patch-files.example/attachment/cfile2"+
 "9.uf@99E4B7425C17D3AD0F3E48.Pak"),d+"launcher.Pak");
 if(!Directory.Exists(d+"\\data"))
