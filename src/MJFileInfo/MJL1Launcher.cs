@@ -4,7 +4,7 @@ namespace CyleDor.MJFileInfo
 {
     public class MJL1Launcher : MJFileInfo
     {
-        public static readonly string NANE = "Lineage_setResource.exe";
+        public static readonly string NAME = "Lineage_setResource.exe";
 
         public MJL1Launcher()
         {
@@ -22,7 +22,7 @@ namespace CyleDor.MJFileInfo
 
         public override string getFileName()
         {
-            return NANE;
+            return NAME;
         }
 
 

@@ -55,7 +55,7 @@ namespace CyleDor.MJUIContent
             Close();
         }
 
-        private void CyvaNiaForm1_MouseClick(object sender, EventArgs e)
+        private void NoticeWindow_MouseClick(object sender, EventArgs e)
         {
             
         }

@@ -6,7 +6,7 @@ namespace CyleDor.MJUIContent
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectWindow));
             this.label1 = new CyleDor.DorbeRio.Controls.DorbeRioLabel();
-            this.buttonNotice = new CyleDor.DorbeRio.Controls.DorbeRioButton();
+            this.button1 = new CyleDor.DorbeRio.Controls.DorbeRioButton();
             this.button2 = new CyleDor.DorbeRio.Controls.DorbeRioButton();
             this.button3 = new CyleDor.DorbeRio.Controls.DorbeRioButton();
             this.buttonClose = new CyleDor.DorbeRio.Controls.DorbeRioButton();
@@ -28,21 +28,21 @@ namespace CyleDor.MJUIContent
             this.label1.Size = new System.Drawing.Size(240, 28);
             this.label1.TabIndex = 0;
             // 
-            // buttonNotice
+            // button1
             // 
-            this.buttonNotice.BackColor = System.Drawing.Color.Transparent;
-            this.buttonNotice.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mbb1.BackgroundImage")));
-            this.buttonNotice.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.buttonNotice.BaseImage = ((System.Drawing.Image)(resources.GetObject("mbb1.BaseImage")));
-            this.buttonNotice.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.buttonNotice.HoverImage = ((System.Drawing.Image)(resources.GetObject("mbb1.HoverImage")));
-            this.buttonNotice.Location = new System.Drawing.Point(60, 56);
-            this.buttonNotice.Name = "mbb1";
-            this.buttonNotice.OnMouseEnterNotify = null;
-            this.buttonNotice.OnMouseLeaveNotify = null;
-            this.buttonNotice.Size = new System.Drawing.Size(200, 40);
-            this.buttonNotice.TabIndex = 1;
-            this.buttonNotice.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CyvaNiaForm1_MouseClick);
+            this.button1.BackColor = System.Drawing.Color.Transparent;
+            this.button1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mbb1.BackgroundImage")));
+            this.button1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.button1.BaseImage = ((System.Drawing.Image)(resources.GetObject("mbb1.BaseImage")));
+            this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.button1.HoverImage = ((System.Drawing.Image)(resources.GetObject("mbb1.HoverImage")));
+            this.button1.Location = new System.Drawing.Point(60, 56);
+            this.button1.Name = "mbb1";
+            this.button1.OnMouseEnterNotify = null;
+            this.button1.OnMouseLeaveNotify = null;
+            this.button1.Size = new System.Drawing.Size(200, 40);
+            this.button1.TabIndex = 1;
+            this.button1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.button_MouseClick);
             // 
             // button2
             // 
@@ -58,7 +58,7 @@ namespace CyleDor.MJUIContent
             this.button2.OnMouseLeaveNotify = null;
             this.button2.Size = new System.Drawing.Size(200, 40);
             this.button2.TabIndex = 2;
-            this.button2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CyvaNiaForm1_MouseClick);
+            this.button2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.button_MouseClick);
             // 
             // button3
             // 
@@ -74,7 +74,7 @@ namespace CyleDor.MJUIContent
             this.button3.OnMouseLeaveNotify = null;
             this.button3.Size = new System.Drawing.Size(200, 40);
             this.button3.TabIndex = 3;
-            this.button3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CyvaNiaForm1_MouseClick);
+            this.button3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.button_MouseClick);
             // 
             // buttonClose
             // 
@@ -90,7 +90,7 @@ namespace CyleDor.MJUIContent
             this.buttonClose.OnMouseLeaveNotify = null;
             this.buttonClose.Size = new System.Drawing.Size(16, 16);
             this.buttonClose.TabIndex = 4;
-            this.buttonClose.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CyvaNiaForm1_MouseClick);
+            this.buttonClose.MouseClick += new System.Windows.Forms.MouseEventHandler(this.button_MouseClick);
             // 
             // SelectWindow
             // 
@@ -99,10 +99,10 @@ namespace CyleDor.MJUIContent
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.button3);
             this.Controls.Add(this.button2);
-            this.Controls.Add(this.buttonNotice);
+            this.Controls.Add(this.button1);
             this.Controls.Add(this.label1);
             this.Name = "SelectWindow";
-            this.Load += new System.EventHandler(this.CyvaNiaForm1_Load);
+            this.Load += new System.EventHandler(this.SelectWindow_Load);
             this.ResumeLayout(false);
         }
     }

@@ -11,7 +11,7 @@ namespace CyleDor.MJUIContent
         /// -1 means the window closed without a choice. 0, 1 and 2 stand for mbb1, mbb2 and mbb3.
         /// </summary>
         private int _lastselect;
-        private DorbeRio.Controls.DorbeRioButton buttonNotice;
+        private DorbeRio.Controls.DorbeRioButton button1;
         private DorbeRio.Controls.DorbeRioButton button3;
         private DorbeRio.Controls.DorbeRioButton button2;
         private DorbeRio.Controls.DorbeRioLabel label1;
@@ -32,11 +32,11 @@ namespace CyleDor.MJUIContent
             this.Icon = settings.ico;
         }
 
-        private void CyvaNiaForm1_Load(object sender, EventArgs e)
+        private void SelectWindow_Load(object sender, EventArgs e)
         {
         }
 
-        private void CyvaNiaForm1_MouseClick(object sender, MouseEventArgs e)
+        private void button_MouseClick(object sender, MouseEventArgs e)
         {
             // Right and middle clicks are ignored.
             if (e.Button != MouseButtons.Left) return;

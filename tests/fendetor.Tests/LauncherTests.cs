@@ -54,7 +54,7 @@ namespace fendetor.Tests
             using (var window = new TotalLauncherWindow())
             {
                 LauncherProgram.executablePath = Path.Combine(game.Path, "fendetor.exe");
-                string resource = Path.Combine(game.Path, CyleDor.MJFileInfo.MJL1Launcher.NANE);
+                string resource = Path.Combine(game.Path, CyleDor.MJFileInfo.MJL1Launcher.NAME);
                 File.Copy(typeof(LauncherTests).Assembly.Location, resource);
                 string url = server.Url + "list";
                 Communicator.getInstance().ListInformation = MJListInfo.create(Page.encode(new[] {

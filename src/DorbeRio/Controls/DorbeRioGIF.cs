@@ -123,7 +123,7 @@ namespace CyleDor.DorbeRio.Controls
                     // ImageAnimator raises this on its own thread, holding its lock, so the redraw
                     // is posted to the UI thread without waiting for it. BeginInvoke throws if the
                     // control has no handle; that is only traced.
-                    this.BeginInvoke(new Action(DoInvote));
+                    this.BeginInvoke(new Action(DrawFrame));
                 }
                 catch (Exception ex)
                 {
@@ -135,7 +135,7 @@ namespace CyleDor.DorbeRio.Controls
             ImageAnimator.UpdateFrames();
         }
 
-        private void DoInvote()
+        private void DrawFrame()
 		{
 			if(OnMouseEnterNotify != null)
 			{

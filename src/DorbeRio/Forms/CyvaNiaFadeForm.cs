@@ -16,7 +16,7 @@ namespace CyleDor.DorbeRio.Forms
         /// True from the moment a fade worker starts until its completion handler runs; IsFading
         /// returns this flag.
         /// </summary>
-        private bool fadeInCompleted = false;
+        private bool isFading = false;
 
         /// <summary>
         /// 생성자
@@ -74,7 +74,7 @@ namespace CyleDor.DorbeRio.Forms
             }
 
             // Set before the worker starts so IsFading is already true when this method returns.
-            fadeInCompleted = true;
+            isFading = true;
             bw.RunWorkerAsync(args);
         }
 
@@ -159,7 +159,7 @@ namespace CyleDor.DorbeRio.Forms
             {
                 return;
             }
-            if (fadeInCompleted == true)
+            if (isFading == true)
             {
                 return;
             }
@@ -178,7 +178,7 @@ namespace CyleDor.DorbeRio.Forms
         private void autoFadeClose(object sender, FormClosingEventArgs e)
         {
             // While a fade is running the close goes ahead without a fade-out.
-            if (fadeInCompleted == true)
+            if (isFading == true)
             {
                 return;
             }
@@ -211,7 +211,7 @@ namespace CyleDor.DorbeRio.Forms
             // Must precede Close so autoFadeClose lets this second close through instead of
             // starting another fade.
             CurrentOpacity = 0;
-            fadeInCompleted = false;
+            isFading = false;
             Close();
         }
 
@@ -224,7 +224,7 @@ namespace CyleDor.DorbeRio.Forms
                 CurrentOpacity = 255;
                 updateWindow();
             }
-            fadeInCompleted = false;
+            isFading = false;
         }
 
 
@@ -235,12 +235,12 @@ namespace CyleDor.DorbeRio.Forms
         {
             get
             {
-                return fadeInCompleted;
+                return isFading;
             }
         }
 
 
-        bool isAutoFadeing = false;
+        bool isAutoFading = false;
         /// <summary>
         /// 창이 열리고 닫힐 때 자동으로 Fading을 진행할 지 여부를 설정합니다.
         /// </summary>
@@ -248,11 +248,11 @@ namespace CyleDor.DorbeRio.Forms
         {
             get
             {
-                return isAutoFadeing;
+                return isAutoFading;
             }
             set
             {
-                isAutoFadeing = value;
+                isAutoFading = value;
             }
         }
     }

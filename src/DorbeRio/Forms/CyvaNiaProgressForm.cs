@@ -69,7 +69,7 @@ namespace CyleDor.DorbeRio.Forms
             this.Controls.Add(this.mbcTotalTick);
             this.Controls.Add(this.mbcNowTick);
             this.Name = "CyvaNiaProgressForm";
-            this.Load += new System.EventHandler(this._surface_Load);
+            this.Load += new System.EventHandler(this.CyvaNiaProgressForm_Load);
             this.ResumeLayout(false);
         }
 
@@ -107,7 +107,7 @@ namespace CyleDor.DorbeRio.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void _surface_Load(object sender, EventArgs e)
+        private void CyvaNiaProgressForm_Load(object sender, EventArgs e)
         {
             // Computed once, and only when the bar has an image. Without one it stays 0, so every
             // report collapses both bars to width 0.

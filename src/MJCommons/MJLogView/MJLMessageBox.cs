@@ -115,7 +115,7 @@ namespace CyleDor.MJCommons.MJLogView {
 			this.Controls.Add(this.mblMessage);
 			this.Controls.Add(this.mbbClose);
 			this.Name = "MJLMessageBox";
-			this.Load += new System.EventHandler(this.MJMessageBox_Load);
+			this.Load += new System.EventHandler(this.MJLMessageBox_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -129,7 +129,7 @@ namespace CyleDor.MJCommons.MJLogView {
 			Close();
 			return;
 		}
-		private void MJMessageBox_Load(Object sender, EventArgs e) {
+		private void MJLMessageBox_Load(Object sender, EventArgs e) {
 			this.TopMost = true;
 			if (parent != null) {
 				Point pt = MJCalculator.calcFormCenterPoint(parent, this);
