@@ -135,7 +135,7 @@ if(Communicator.getInstance().ServerInformation.Linbin.isVersion()==CyleDor.MJFi
 onConnectReady(null,null);
 return;
 }
-MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[18]);
+MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_NEEDLINBIN]);
 isReady=false;
 BackgroundWorker d=new BackgroundWorker();
 d.DoWork+=linbinWork;
@@ -549,7 +549,7 @@ MouseEventArgs c)
 if(c.Button!=MouseButtons.Left)return;
 if(!isReady)return;
 Communicator.getInstance();
-if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[17]))
+if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_NEEDPATCH]))
 {
 onPatchCompleted(null,null);
 return;
@@ -702,8 +702,8 @@ parseListPage();
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void reportParseFailure(String b)
 {
-MJCommons.MJLogView.MJLMessageBox.show(string.Format(MesssagingBox.message[0],b));
-if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[33]))
+MJCommons.MJLogView.MJLMessageBox.show(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_ERRORPAGE],b));
+if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[MesssagingBox.MM_UPDATOR_DELETECOOKIE]))
 {
 Communicator.exitForm(this);
 return;
@@ -733,8 +733,8 @@ return;
 Connector.MJListInfo c=Connector.MJListInfo.create(b.InnerText,listBrowser.Url.ToString());
 if(c==null)
 {
-MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[1]);
-if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[33]))
+MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_UPDATOR_ERRORPAGE2]);
+if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[MesssagingBox.MM_UPDATOR_DELETECOOKIE]))
 {
 Communicator.exitForm(this);
 return;
@@ -759,10 +759,10 @@ Connector.MJListInfo o=Communicator.getInstance().ListInformation;
 progressEvent=new AutoResetEvent(false);
 if(e.CancellationPending)
 {
-c.Result=failProgress(MesssagingBox.message[3]);
+c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);
 return;
 }
-this.setLabelMessage(MesssagingBox.message[2]);
+this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_UPDATOR_LOADAPPINFO]);
 try
 {
 if(o.DLL.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
@@ -779,7 +779,7 @@ startAutoProgress(e,0,50,10,10);
 if(!f.downloadFileSync())
 {
 e.CancelAsync();progressEvent.WaitOne();
-c.Result=failProgress(MesssagingBox.message[3]);return;
+c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);return;
 }
 progressEvent.WaitOne();
 }
@@ -798,12 +798,12 @@ startAutoProgress(e,50,100,10,10);
 if(!d.downloadFileSync())
 {
 e.CancelAsync();progressEvent.WaitOne();
-c.Result=failProgress(MesssagingBox.message[3]);
+c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);
 return;
 }
 progressEvent.WaitOne();
 }
-this.setLabelMessage(MesssagingBox.message[4]);
+this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_UPDATOR_SUCCESSUPDATE]);
 MJWin32.SetCurrentDirectory(CyleDor.MJCommons.MJL1Path.getPath());
 c.Result=new onProgressCompleted(loadServerPage);
 }
@@ -820,7 +820,7 @@ return(new onProgressCompleted(onFailCompleted));
  [MethodImpl(MethodImplOptions.NoInlining)] private void onFailCompleted(Object b)
 {
 if(MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.
-message[33]))
+message[MesssagingBox.MM_UPDATOR_DELETECOOKIE]))
 {try{MJWin32.deleteCpl();}catch(Exception){}Communicator.swapForm(this,new
 TotalLauncherWindow());}
 else Communicator.exitForm(this);
@@ -828,7 +828,7 @@ else Communicator.exitForm(this);
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void loadServerPage(Object b)
 {
-setLabelMessage(MesssagingBox.message[28]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_UPDATOR_LOADSERVINFO]);
 updateWindow();
 homeBrowser.ObjectForScripting=this;
 homeBrowser.WebBrowserShortcutsEnabled=false;
@@ -874,11 +874,11 @@ return;
 c=MJServerInfo.create(b.InnerText,homeBrowser.Url.ToString());
 if(c==null)
 {
-MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[16]);
+MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_ERRORPAGE2]);
 return;
 }
 isReady=true;
-this.setLabelMessage(string.Format(MesssagingBox.message[29],
+this.setLabelMessage(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_COMPLETEDLOAD],
 (c.ServerName)));
 Communicator.getInstance().ServerInformation=c;
 settings.servName=c.ServerName;
@@ -989,23 +989,23 @@ BackgroundWorker e=b as BackgroundWorker;
 progressEvent=new AutoResetEvent(false);
 if(e.CancellationPending)
 {
-setLabelMessage(MesssagingBox.message[32]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_FAIL]);
 return;
 }
 MJFastPing d=Communicator.getInstance().ListInformation.FastPing;
 try
 {
-setLabelMessage(MesssagingBox.message[30]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_DOWNLOAD]);
 startAutoProgress(e,0,100,20,20);
 if(new CyleDor.MJCommons.MJDownloader(){fInfo=d,IsHidden=false}.downloadFileSync())
 {
 progressEvent.WaitOne();
-setLabelMessage(MesssagingBox.message[31]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_COMPLETED]);
 }
 else
 {
 e.CancelAsync();progressEvent.WaitOne();
-setLabelMessage(MesssagingBox.message[32]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_FAIL]);
 }
 }
 catch(Exception f){MJCommons.MJLogView.MJLMessageBox.show(f.StackTrace);}
@@ -1019,7 +1019,7 @@ progressEvent=null;
 }
 System.Threading.Thread.Sleep(1000);
 isReady=true;
-this.setLabelMessage(string.Format(MesssagingBox.message[29],(Communicator.getInstance().ServerInformation.
+this.setLabelMessage(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_COMPLETEDLOAD],(Communicator.getInstance().ServerInformation.
 ServerName)));
 this.updateWindow();
 this.IsMovableWindow=true;
@@ -1034,12 +1034,12 @@ BackgroundWorker e=b as BackgroundWorker;
 progressEvent=new AutoResetEvent(false);
 if(e.CancellationPending)
 {
-c.Result=failProgress(MesssagingBox.message[13]);
+c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL]);
 return;
 }
 try
 {
-setLabelMessage(MesssagingBox.message[12]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_LINBIN_LOAD]);
 startAutoProgress(e,0,100,5,20);
 CyleDor.MJCommons.MJDownloader d=new CyleDor.MJCommons.MJDownloader()
 {fInfo=((CyleDor.Connector.MJServerInfo)Communicator.getInstance().ServerInformation).Linbin,
@@ -1047,11 +1047,11 @@ IsHidden=true};
 if(!d.downloadFileSync())
 {
 e.CancelAsync();progressEvent.WaitOne();
-c.Result=failProgress(MesssagingBox.message[13]);
+c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL]);
 return;
 }
 progressEvent.WaitOne();
-setLabelMessage(MesssagingBox.message[14]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_LINBIN_SUCCESS]);
 c.Result=new onProgressCompleted(loadServerPage);
 }
 catch(Exception f){MJCommons.MJLogView.MJLMessageBox.show(f.StackTrace);}
@@ -1065,7 +1065,7 @@ progressEvent=null;
 }
 System.Threading.Thread.Sleep(1000);
 isReady=true;
-setLabelMessage(string.Format(MesssagingBox.message[29],(Communicator.getInstance().ServerInformation.ServerName)));
+setLabelMessage(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_COMPLETEDLOAD],(Communicator.getInstance().ServerInformation.ServerName)));
 updateWindow();
 IsMovableWindow=true;
 }
@@ -1078,7 +1078,7 @@ IsMovableWindow=false;
 BackgroundWorker e=b as BackgroundWorker;
 if(e.CancellationPending)
 {
-setLabelMessage(MesssagingBox.message[6]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_LOADFAIL]);
 return;
 }
 progressEvent=new AutoResetEvent(false);
@@ -1089,7 +1089,7 @@ if(downloadPatch(e))
 if(decodePatch(e))
 if(runLauncherUpdate(e))
 {
-setLabelMessage(MesssagingBox.message[11]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_SUCCESSPATCH]);
 }
 }
 catch(Exception f){MJCommons.MJLogView.MJLMessageBox.show(f.StackTrace);}
@@ -1102,7 +1102,7 @@ progressEvent.Dispose();progressEvent=null;
 System.Threading.Thread.Sleep(1000);
 isReady=true;
 setLabelMessage(string.Format(
-MesssagingBox.message[29],(Communicator.
+MesssagingBox.message[MesssagingBox.MM_UPDATOR_COMPLETEDLOAD],(Communicator.
 getInstance().ServerInformation.
 ServerName)));
 updateWindow();
@@ -1120,14 +1120,14 @@ b,Arguments="/taiwan",UseShellExecute=false});
  [MethodImpl(MethodImplOptions.NoInlining)] private bool downloadPatch(
 BackgroundWorker b)
 {
-this.setLabelMessage(MesssagingBox.message[5]);
+this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_LOAD]);
 startAutoProgress(b,0,25,5,20);
 if(!new CyleDor.MJCommons.MJDownloader()
 {fInfo=(Communicator.getInstance().ServerInformation.Patch),
 IsHidden=true}.downloadFileSync())
 {
 b.CancelAsync();progressEvent.WaitOne();
-MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[6]);
+MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_PATCH_LOADFAIL]);
 return(false);
 }
 progressEvent.WaitOne();
@@ -1137,13 +1137,13 @@ return(true);
  [MethodImpl(MethodImplOptions.NoInlining)] private bool decodePatch(
 BackgroundWorker b)
 {
-this.setLabelMessage(MesssagingBox.message[7]);
+this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_DECODING]);
 startAutoProgress(b,25,50,5,20);
 if(!new CyleDor.MJCommons.MJZipDecoder()
 {fInfo=(Communicator.getInstance().ServerInformation.Patch)}.decodeSync())
 {
 b.CancelAsync();progressEvent.WaitOne();
-MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[8]);
+MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_PATCH_DECODINGFAIL]);
 return(false);
 }
 progressEvent.WaitOne();
@@ -1152,7 +1152,7 @@ return(true);
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void runOriginalLauncher()
 {
-MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[9]);
+MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_PATCH_BOXINGFAIL]);
 CyleDor.MJFileInfo.MJOrgnLauncher b=new CyleDor.MJFileInfo.MJOrgnLauncher();
 System.Diagnostics.Process c=startLauncherProcess(b.getTotalPath());
 c.WaitForExit();
@@ -1167,7 +1167,7 @@ System.Diagnostics.Process d=null;
 CyleDor.Communicator e=null;
 IntPtr f=IntPtr.Zero;
 d=null;
-setLabelMessage(MesssagingBox.message[10]);
+setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_BOXING]);
 try
 {
 e=Communicator.getInstance();
