@@ -58,7 +58,7 @@ namespace CyleDor.MJIO
             byte[] array = new byte[num];
             for (int i = 0; i < num; i++)
             {
-                array[i] = (byte)((int)b[i] ^ (int)c[i % c.Length] & 255);
+                array[i] = (byte)(b[i] ^ c[i % c.Length] & 255);
             }
             return array;
         }
@@ -87,7 +87,7 @@ namespace CyleDor.MJIO
             byte[] array = new byte[num];
             for (int i = 0; i < num; i++)
             {
-                array[i] = (byte)((int)b[i] ^ (int)c[i % c.Length] & 255);
+                array[i] = (byte)(b[i] ^ c[i % c.Length] & 255);
             }
             return Encoding.UTF8.GetString(array);
         }
@@ -120,7 +120,7 @@ namespace CyleDor.MJIO
             array3[3] = Convert.ToByte(array[array.Length - 1], 16);
             for (int i = 0; i < array2.Length; i++)
             {
-                array2[i] = (byte)((int)(Convert.ToByte(array[i + 2], 16) ^ array3[i % array3.Length]) & 255);
+                array2[i] = (byte)((Convert.ToByte(array[i + 2], 16) ^ array3[i % array3.Length]) & 255);
             }
             return array2;
         }
@@ -143,7 +143,7 @@ namespace CyleDor.MJIO
             int num = b.Length;
             for (int i = 0; i < num; i++)
             {
-                array[i] = (byte)((int)b[i] ^ (int)MD5_SOURCE_KEY[i % MD5_SOURCE_KEY.Length] & 255);
+                array[i] = (byte)(b[i] ^ MD5_SOURCE_KEY[i % MD5_SOURCE_KEY.Length] & 255);
             }
             return array;
         }

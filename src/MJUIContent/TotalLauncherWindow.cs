@@ -718,8 +718,7 @@ Communicator.swapForm(this,new TotalLauncherWindow());
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void parseListPage()
 {
-HtmlElement b=null;
-b=listBrowser.Document.GetElementById("postViewArea");
+HtmlElement b=listBrowser.Document.GetElementById("postViewArea");
 if(b==null)
 {
 if(listRetryCount==0)
@@ -850,9 +849,7 @@ parseServerPage();
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void parseServerPage()
 {
-HtmlElement b=null;
-CyleDor.Connector.MJServerInfo c=null;
-b=homeBrowser.Document.GetElementById("postViewArea");
+HtmlElement b=homeBrowser.Document.GetElementById("postViewArea");
 if(b==null)
 {
 if(serverRetryCount==0)
@@ -871,7 +868,7 @@ this.reportParseFailure("postViewArea");
 serverRetryCount++;
 return;
 }
-c=MJServerInfo.create(b.InnerText,homeBrowser.Url.ToString());
+MJServerInfo c=MJServerInfo.create(b.InnerText,homeBrowser.Url.ToString());
 if(c==null)
 {
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_ERRORPAGE2]);
@@ -922,7 +919,7 @@ startAutoProgress(a);
 startAutoProgress(LantaLin args)
 {
 ThreadPool.QueueUserWorkItem(new
-WaitCallback(autoProgress),(object)args);
+WaitCallback(autoProgress),args);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] protected void autoProgress(
@@ -1042,7 +1039,7 @@ try
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_LINBIN_LOAD]);
 startAutoProgress(e,0,100,5,20);
 CyleDor.MJCommons.MJDownloader d=new CyleDor.MJCommons.MJDownloader()
-{fInfo=((CyleDor.Connector.MJServerInfo)Communicator.getInstance().ServerInformation).Linbin,
+{fInfo=Communicator.getInstance().ServerInformation.Linbin,
 IsHidden=true};
 if(!d.downloadFileSync())
 {
@@ -1164,14 +1161,11 @@ c.Dispose();
 BackgroundWorker b)
 {
 System.Diagnostics.Process d=null;
-CyleDor.Communicator e=null;
 IntPtr f=IntPtr.Zero;
-d=null;
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_BOXING]);
 try
 {
-e=Communicator.getInstance();
-d=startLauncherProcess(e.ListInformation.Launcher.getTotalPath());
+d=startLauncherProcess(Communicator.getInstance().ListInformation.Launcher.getTotalPath());
 d.WaitForInputIdle();
 f=d.MainWindowHandle;
 MJWin32.SetWindowPos(f,IntPtr.Zero,Screen.PrimaryScreen.Bounds.Width,
@@ -1328,7 +1322,7 @@ try
 Process[] c=Process.GetProcesses();
 for(int e=0;e<c.Length;e++)
 {
-if(c[e].ProcessName.ToString().Equals(
+if(c[e].ProcessName.Equals(
 b,StringComparison.OrdinalIgnoreCase))
 {
 return(true);

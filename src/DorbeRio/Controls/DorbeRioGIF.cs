@@ -62,7 +62,7 @@ namespace CyleDor.DorbeRio.Controls
 		{
 			get
 			{
-				return _baseImage as Image;
+				return _baseImage;
 			}
 			set
 			{
@@ -150,7 +150,7 @@ namespace CyleDor.DorbeRio.Controls
 
 		public override System.Drawing.Image getCurrentImage()
 		{
-			return (img4Buffer != null) ? img4Buffer : _baseImage as Image;
+			return (img4Buffer != null) ? img4Buffer : _baseImage;
 		}
 
 		private void loadImages()

@@ -36,7 +36,7 @@ namespace CyleDor.DorbeRio.Controls
 
 		public override Image getCurrentImage()
 		{
-			return (img4Buffer != null) ? img4Buffer : _baseImage as Image;
+			return (img4Buffer != null) ? img4Buffer : _baseImage;
 		}
 
 		private void loadImages()
