@@ -69,9 +69,9 @@ else statusLabel.LabelMessage=s;
  [MethodImpl(MethodImplOptions.NoInlining)] protected virtual void doProgress(
 DoWorkEventHandler handler)
 {
-BackgroundWorker b=new BackgroundWorker();
-b.DoWork+=handler;
-doProgress(b);
+BackgroundWorker worker=new BackgroundWorker();
+worker.DoWork+=handler;
+doProgress(worker);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] protected virtual void doProgress(
@@ -100,15 +100,15 @@ currentWorker=worker;
 currentWorker.RunWorkerAsync();
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onProgressChanged(object b,
-ProgressChangedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onProgressChanged(object sender,
+ProgressChangedEventArgs e)
 {
 try
 {
-if(c.UserState is PROGRESS_SEPARATE)
+if(e.UserState is PROGRESS_SEPARATE)
 {
-DorbeRioTick d=(PROGRESS_SEPARATE)c.UserState==PROGRESS_SEPARATE.CURRENT_PERCENTAGE?currentTick:totalTick;
-d.Width=Convert.ToInt32(c.ProgressPercentage*tickScale);
+DorbeRioTick tick=(PROGRESS_SEPARATE)e.UserState==PROGRESS_SEPARATE.CURRENT_PERCENTAGE?currentTick:totalTick;
+tick.Width=Convert.ToInt32(e.ProgressPercentage*tickScale);
 updateWindow();
 }
 }
@@ -119,16 +119,16 @@ currentWorker.CancelAsync();
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onProgressWorkCompleted(object b,
-RunWorkerCompletedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onProgressWorkCompleted(object sender,
+RunWorkerCompletedEventArgs e)
 {
-if(c.Error!=null||c.Cancelled||(c.Result as onProgressCompleted)==null)
+if(e.Error!=null||e.Cancelled||(e.Result as onProgressCompleted)==null)
 return;
-(c.Result as onProgressCompleted)(null);
+(e.Result as onProgressCompleted)(null);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onPatchCompleted(object b,
-RunWorkerCompletedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onPatchCompleted(object sender,
+RunWorkerCompletedEventArgs e)
 {
 if(Communicator.getInstance().ServerInformation.Linbin.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
@@ -137,49 +137,49 @@ return;
 }
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_NEEDLINBIN]);
 isReady=false;
-BackgroundWorker d=new BackgroundWorker();
-d.DoWork+=linbinWork;
-d.WorkerReportsProgress=true;
-d.WorkerSupportsCancellation=true;
-d.ProgressChanged+=onProgressChanged;
-d.RunWorkerCompleted+=onConnectReady;
-runProgress(d);
+BackgroundWorker worker=new BackgroundWorker();
+worker.DoWork+=linbinWork;
+worker.WorkerReportsProgress=true;
+worker.WorkerSupportsCancellation=true;
+worker.ProgressChanged+=onProgressChanged;
+worker.RunWorkerCompleted+=onConnectReady;
+runProgress(worker);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onConnectReady(object b,
-RunWorkerCompletedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onConnectReady(object sender,
+RunWorkerCompletedEventArgs e)
 {
 // After linbinWork, only its success (a loadServerPage result) leads on to the servers.
-if(c!=null&&(c.Error!=null||!new onProgressCompleted(loadServerPage).Equals(c.Result)))
+if(e!=null&&(e.Error!=null||!new onProgressCompleted(loadServerPage).Equals(e.Result)))
 return;
-using(SelectWindow e=new SelectWindow())
+using(SelectWindow selectWindow=new SelectWindow())
 {
-e.ShowDialog();
-if(e.LastSelect==-1)return;
-MJCommons.MJIPv4 d=null;
+selectWindow.ShowDialog();
+if(selectWindow.LastSelect==-1)return;
+MJCommons.MJIPv4 address=null;
 try
 {
-d=Communicator.getInstance().ServerInformation.Addresses[e.LastSelect];
+address=Communicator.getInstance().ServerInformation.Addresses[selectWindow.LastSelect];
 }
 catch(Exception){return;}
-new Connector.MJL1Connector(){Address=d}.run();
+new Connector.MJL1Connector(){Address=address}.run();
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onFastPingDownloaded(object b,
-RunWorkerCompletedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onFastPingDownloaded(object sender,
+RunWorkerCompletedEventArgs e)
 {
-MJFastPing e=Communicator.getInstance().ListInformation.FastPing;
-if(!File.Exists(e.getTotalPath()))return;
-using(Process d=new Process())
+MJFastPing fastPing=Communicator.getInstance().ListInformation.FastPing;
+if(!File.Exists(fastPing.getTotalPath()))return;
+using(Process process=new Process())
 {
-d.StartInfo.FileName=e.getTotalPath();
-d.StartInfo.UseShellExecute=true;
-d.StartInfo.CreateNoWindow=true;
-d.StartInfo.WindowStyle=ProcessWindowStyle.Maximized;
-d.EnableRaisingEvents=false;
-d.Start();
-d.Close();
+process.StartInfo.FileName=fastPing.getTotalPath();
+process.StartInfo.UseShellExecute=true;
+process.StartInfo.CreateNoWindow=true;
+process.StartInfo.WindowStyle=ProcessWindowStyle.Maximized;
+process.EnableRaisingEvents=false;
+process.Start();
+process.Close();
 }
 }
 
@@ -531,7 +531,7 @@ this.ResumeLayout(false);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void onFormLoad(
-Object b,EventArgs c)
+Object sender,EventArgs e)
 {
 if(currentTick.BackgroundImage!=null)
 if(tickScale<=0.0)
@@ -539,14 +539,14 @@ tickScale=currentTick.BackgroundImage.Width*0.01;
 listBrowser.ObjectForScripting=this;
 listBrowser.WebBrowserShortcutsEnabled=false;
 listBrowser.IsWebBrowserContextMenuEnabled=false;
-string d=fendetor.Properties.Settings.Default.ListUrl;
-listBrowser.Navigate(string.IsNullOrEmpty(d)?MJIO.MJCryptor.uDecryptL(settings.LISTBYTES1):d);
+string listUrl=fendetor.Properties.Settings.Default.ListUrl;
+listBrowser.Navigate(string.IsNullOrEmpty(listUrl)?MJIO.MJCryptor.uDecryptL(settings.LISTBYTES1):listUrl);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onStartClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onStartClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(!isReady)return;
 Communicator.getInstance();
 if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_NEEDPATCH]))
@@ -555,38 +555,38 @@ onPatchCompleted(null,null);
 return;
 }
 isReady=false;
-BackgroundWorker d=new BackgroundWorker();
-d.DoWork+=patchWork;
-d.WorkerReportsProgress=true;
-d.WorkerSupportsCancellation=true;
-d.ProgressChanged+=onProgressChanged;
-d.RunWorkerCompleted+=onPatchCompleted;
-runProgress(d);
+BackgroundWorker worker=new BackgroundWorker();
+worker.DoWork+=patchWork;
+worker.WorkerReportsProgress=true;
+worker.WorkerSupportsCancellation=true;
+worker.ProgressChanged+=onProgressChanged;
+worker.RunWorkerCompleted+=onPatchCompleted;
+runProgress(worker);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onCloseClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onCloseClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(!isReady)
 return;
 this.Close();
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onMinimizeClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onMinimizeClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)
+if(e.Button!=MouseButtons.Left)
 return;
 if(!isReady)
 return;
 this.WindowState=FormWindowState.Minimized;
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onPatchClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onPatchClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)
+if(e.Button!=MouseButtons.Left)
 return;
 if(!isReady)
 return;
@@ -594,71 +594,71 @@ isReady=false;
 this.doProgress(patchWork);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onHomeClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onHomeClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(!isReady)return;
-string d=Communicator.getInstance().ServerInformation.Homepage;
-if(string.IsNullOrEmpty(d))return;
-using(Process e=new Process())
+string homepage=Communicator.getInstance().ServerInformation.Homepage;
+if(string.IsNullOrEmpty(homepage))return;
+using(Process process=new Process())
 {
-e.StartInfo.FileName=d;
-e.StartInfo.UseShellExecute=true;
-e.StartInfo.CreateNoWindow=true;
-e.StartInfo.WindowStyle=ProcessWindowStyle.Maximized;
-e.EnableRaisingEvents=false;
-e.Start();
-e.Close();
+process.StartInfo.FileName=homepage;
+process.StartInfo.UseShellExecute=true;
+process.StartInfo.CreateNoWindow=true;
+process.StartInfo.WindowStyle=ProcessWindowStyle.Maximized;
+process.EnableRaisingEvents=false;
+process.Start();
+process.Close();
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onSoundClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onSoundClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(!isReady)return;
 playMusic();
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onNoticeClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onNoticeClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(isReady)
-using(NoticeWindow d=new NoticeWindow())
+using(NoticeWindow noticeWindow=new NoticeWindow())
 {
-d.ShowDialog();
+noticeWindow.ShowDialog();
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onFastPingClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onFastPingClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(!isReady)return;
-MJFastPing e=Communicator.getInstance().ListInformation.FastPing;
-if(e==null)return;
-if(string.IsNullOrEmpty(e.Url))return;
-if(e.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
+MJFastPing fastPing=Communicator.getInstance().ListInformation.FastPing;
+if(fastPing==null)return;
+if(string.IsNullOrEmpty(fastPing.Url))return;
+if(fastPing.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
 onFastPingDownloaded(null,null);
 return;
 }
 isReady=false;
-BackgroundWorker d=new BackgroundWorker();
-d.DoWork+=fastPingWork;
-d.WorkerReportsProgress=true;
-d.WorkerSupportsCancellation=true;
-d.ProgressChanged+=onProgressChanged;
-d.RunWorkerCompleted+=onFastPingDownloaded;
-runProgress(d);
+BackgroundWorker worker=new BackgroundWorker();
+worker.DoWork+=fastPingWork;
+worker.WorkerReportsProgress=true;
+worker.WorkerSupportsCancellation=true;
+worker.ProgressChanged+=onProgressChanged;
+worker.RunWorkerCompleted+=onFastPingDownloaded;
+runProgress(worker);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onRefreshClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onRefreshClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)
+if(e.Button!=MouseButtons.Left)
 return;
 if(!isReady)return;
 isReady=false;
@@ -672,10 +672,10 @@ System.Windows.Forms.Application.DoEvents();
 Communicator.swapForm(this,new TotalLauncherWindow());
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onDeleteCookieClick(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onDeleteCookieClick(Object sender,
+MouseEventArgs e)
 {
-if(c.Button!=MouseButtons.Left)return;
+if(e.Button!=MouseButtons.Left)return;
 if(isReady)
 isReady=false;
 else return;
@@ -691,18 +691,18 @@ System.Windows.Forms.Application.DoEvents();
 Communicator.swapForm(this,new TotalLauncherWindow());
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onListDocumentCompleted(Object b,
-WebBrowserDocumentCompletedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onListDocumentCompleted(Object sender,
+WebBrowserDocumentCompletedEventArgs e)
 {
 if(listBrowser.IsBusy)return;
-if(listBrowser.Url.AbsoluteUri.CompareTo(c.Url.AbsoluteUri)!=0)return;
-if(c.Url.ToString().CompareTo("about:blank")==0)return;
+if(listBrowser.Url.AbsoluteUri.CompareTo(e.Url.AbsoluteUri)!=0)return;
+if(e.Url.ToString().CompareTo("about:blank")==0)return;
 parseListPage();
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void reportParseFailure(String b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void reportParseFailure(String id)
 {
-MJCommons.MJLogView.MJLMessageBox.show(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_ERRORPAGE],b));
+MJCommons.MJLogView.MJLMessageBox.show(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_ERRORPAGE],id));
 if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[MesssagingBox.MM_UPDATOR_DELETECOOKIE]))
 {
 Communicator.exitForm(this);
@@ -718,8 +718,8 @@ Communicator.swapForm(this,new TotalLauncherWindow());
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void parseListPage()
 {
-HtmlElement b=listBrowser.Document.GetElementById("postViewArea");
-if(b==null)
+HtmlElement element=listBrowser.Document.GetElementById("postViewArea");
+if(element==null)
 {
 if(listRetryCount==0)
 listBrowser.Navigate(MJIO.MJCryptor.uDecryptL(settings.LISTBYTES2));
@@ -729,8 +729,8 @@ else reportParseFailure("postViewArea");
 listRetryCount++;
 return;
 }
-Connector.MJListInfo c=Connector.MJListInfo.create(b.InnerText,listBrowser.Url.ToString());
-if(c==null)
+Connector.MJListInfo listInfo=Connector.MJListInfo.create(element.InnerText,listBrowser.Url.ToString());
+if(listInfo==null)
 {
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_UPDATOR_ERRORPAGE2]);
 if(!MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.message[MesssagingBox.MM_UPDATOR_DELETECOOKIE]))
@@ -746,77 +746,77 @@ catch(Exception){}
 Communicator.swapForm(this,new TotalLauncherWindow());
 return;
 }
-Communicator.getInstance().ListInformation=c;
+Communicator.getInstance().ListInformation=listInfo;
 doProgress(new DoWorkEventHandler(updateLauncherWork));
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void updateLauncherWork(Object b,
-DoWorkEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void updateLauncherWork(Object sender,
+DoWorkEventArgs e)
 {
-BackgroundWorker e=b as BackgroundWorker;
-Connector.MJListInfo o=Communicator.getInstance().ListInformation;
+BackgroundWorker worker=sender as BackgroundWorker;
+Connector.MJListInfo listInfo=Communicator.getInstance().ListInformation;
 progressEvent=new AutoResetEvent(false);
-if(e.CancellationPending)
+if(worker.CancellationPending)
 {
-c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);
+e.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);
 return;
 }
 this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_UPDATOR_LOADAPPINFO]);
 try
 {
-if(o.DLL.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
+if(listInfo.DLL.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
-e.ReportProgress(50,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
+worker.ReportProgress(50,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
 System.Threading.Thread.Sleep(300);
 }
 else
 {
-CyleDor.MJCommons.MJDownloader f=new CyleDor.MJCommons.MJDownloader();
-f.fInfo=o.DLL;
-f.IsHidden=true;
-startAutoProgress(e,0,50,10,10);
-if(!f.downloadFileSync())
+CyleDor.MJCommons.MJDownloader downloader=new CyleDor.MJCommons.MJDownloader();
+downloader.fInfo=listInfo.DLL;
+downloader.IsHidden=true;
+startAutoProgress(worker,0,50,10,10);
+if(!downloader.downloadFileSync())
 {
-e.CancelAsync();progressEvent.WaitOne();
-c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);return;
+worker.CancelAsync();progressEvent.WaitOne();
+e.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);return;
 }
 progressEvent.WaitOne();
 }
-if(o.Launcher.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
+if(listInfo.Launcher.isVersion()==CyleDor.MJFileInfo.MJFileInfo.VERSION_STATUS.EQUALS)
 {
-e.ReportProgress(100,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
-e.ReportProgress(100,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
+worker.ReportProgress(100,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
+worker.ReportProgress(100,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
 System.Threading.Thread.Sleep(300);
 }
 else
 {
-CyleDor.MJCommons.MJDownloader d=new CyleDor.MJCommons.MJDownloader()
-{fInfo=o.Launcher,
+CyleDor.MJCommons.MJDownloader downloader=new CyleDor.MJCommons.MJDownloader()
+{fInfo=listInfo.Launcher,
 IsHidden=true};
-startAutoProgress(e,50,100,10,10);
-if(!d.downloadFileSync())
+startAutoProgress(worker,50,100,10,10);
+if(!downloader.downloadFileSync())
 {
-e.CancelAsync();progressEvent.WaitOne();
-c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);
+worker.CancelAsync();progressEvent.WaitOne();
+e.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_UPDATOR_FAILUPDATE]);
 return;
 }
 progressEvent.WaitOne();
 }
 this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_UPDATOR_SUCCESSUPDATE]);
 MJWin32.SetCurrentDirectory(CyleDor.MJCommons.MJL1Path.getPath());
-c.Result=new onProgressCompleted(loadServerPage);
+e.Result=new onProgressCompleted(loadServerPage);
 }
-catch(Exception d){MJCommons.MJLogView.MJLMessageBox.show(d.StackTrace);c.Result=new onProgressCompleted(onFailCompleted);}finally{if(progressEvent!=null){progressEvent.Close();progressEvent.Dispose();progressEvent=null;}}
+catch(Exception ex){MJCommons.MJLogView.MJLMessageBox.show(ex.StackTrace);e.Result=new onProgressCompleted(onFailCompleted);}finally{if(progressEvent!=null){progressEvent.Close();progressEvent.Dispose();progressEvent=null;}}
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private object failProgress(string b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private object failProgress(string message)
 {
-this.setLabelMessage(b);
-MJCommons.MJLogView.MJLMessageBox.show(b);
+this.setLabelMessage(message);
+MJCommons.MJLogView.MJLMessageBox.show(message);
 return(new onProgressCompleted(onFailCompleted));
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onFailCompleted(Object b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onFailCompleted(Object o)
 {
 if(MJCommons.MJLogView.MJLQuestionBox.show(MesssagingBox.
 message[MesssagingBox.MM_UPDATOR_DELETECOOKIE]))
@@ -825,7 +825,7 @@ TotalLauncherWindow());}
 else Communicator.exitForm(this);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void loadServerPage(Object b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void loadServerPage(Object o)
 {
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_UPDATOR_LOADSERVINFO]);
 updateWindow();
@@ -833,24 +833,24 @@ homeBrowser.ObjectForScripting=this;
 homeBrowser.WebBrowserShortcutsEnabled=false;
 homeBrowser.IsWebBrowserContextMenuEnabled=false;
 homeBrowser.Visible=false;
-string c=fendetor.Properties.Settings.Default.ServerUrl;
-homeBrowser.Navigate(string.IsNullOrEmpty(c)?MJIO.MJCryptor.uDecryptS(settings.SERVERBYTES1):c);
+string serverUrl=fendetor.Properties.Settings.Default.ServerUrl;
+homeBrowser.Navigate(string.IsNullOrEmpty(serverUrl)?MJIO.MJCryptor.uDecryptS(settings.SERVERBYTES1):serverUrl);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onHomeDocumentCompleted(Object b,
-WebBrowserDocumentCompletedEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onHomeDocumentCompleted(Object sender,
+WebBrowserDocumentCompletedEventArgs e)
 {
 if(homeBrowser.IsBusy)return;
-if(homeBrowser.Url.AbsoluteUri.CompareTo(c.Url.AbsoluteUri)!=0)return;
-if(c.Url.ToString().CompareTo("about:blank")==0)
+if(homeBrowser.Url.AbsoluteUri.CompareTo(e.Url.AbsoluteUri)!=0)return;
+if(e.Url.ToString().CompareTo("about:blank")==0)
 return;
 parseServerPage();
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void parseServerPage()
 {
-HtmlElement b=homeBrowser.Document.GetElementById("postViewArea");
-if(b==null)
+HtmlElement element=homeBrowser.Document.GetElementById("postViewArea");
+if(element==null)
 {
 if(serverRetryCount==0)
 {
@@ -868,20 +868,20 @@ this.reportParseFailure("postViewArea");
 serverRetryCount++;
 return;
 }
-MJServerInfo c=MJServerInfo.create(b.InnerText,homeBrowser.Url.ToString());
-if(c==null)
+MJServerInfo serverInfo=MJServerInfo.create(element.InnerText,homeBrowser.Url.ToString());
+if(serverInfo==null)
 {
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_CONTROL_ERRORPAGE2]);
 return;
 }
 isReady=true;
 this.setLabelMessage(string.Format(MesssagingBox.message[MesssagingBox.MM_UPDATOR_COMPLETEDLOAD],
-(c.ServerName)));
-Communicator.getInstance().ServerInformation=c;
-settings.servName=c.ServerName;
-if(!string.IsNullOrEmpty(c.Music.Url)&&!File.Exists(c.Music.getTotalPath()))
+(serverInfo.ServerName)));
+Communicator.getInstance().ServerInformation=serverInfo;
+settings.servName=serverInfo.ServerName;
+if(!string.IsNullOrEmpty(serverInfo.Music.Url)&&!File.Exists(serverInfo.Music.getTotalPath()))
 {
-new CyleDor.MJCommons.MJDownloader(){fInfo=c.Music,
+new CyleDor.MJCommons.MJDownloader(){fInfo=serverInfo.Music,
 IsHidden=true,
 Completed=onMusicDownloaded}.downloadFileAsync();
 }
@@ -890,14 +890,14 @@ else
 System.Threading.Thread.Sleep(100);
 this.onMusicDownloaded(null,true);
 }
-using(NoticeWindow e=new NoticeWindow())
+using(NoticeWindow noticeWindow=new NoticeWindow())
 {
-e.ShowDialog();
+noticeWindow.ShowDialog();
 }
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void onMusicDownloaded(
-CyleDor.MJFileInfo.MJFileInfo b,bool c)
+CyleDor.MJFileInfo.MJFileInfo fInfo,bool isSuccess)
 {
 System.Windows.Forms.Application.DoEvents();
 playMusic();
@@ -906,13 +906,13 @@ playMusic();
  [MethodImpl(MethodImplOptions.NoInlining)] public void startAutoProgress(
 BackgroundWorker worker,int start,int end,int adder,int delay)
 {
-LantaLin a=default(LantaLin);
-a.worker=worker;
-a.start=start;
-a.end=end;
-a.adder=adder;
-a.delay=delay;
-startAutoProgress(a);
+LantaLin args=default(LantaLin);
+args.worker=worker;
+args.start=start;
+args.end=end;
+args.adder=adder;
+args.delay=delay;
+startAutoProgress(args);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] public void
@@ -960,12 +960,12 @@ progressEvent.Set();
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void playMusic()
 {
-Communicator q=Communicator.getInstance();
-MJServerInfo s=q.ServerInformation;
-if(s==null)return;
-if(s.Music==null)return;
-if(string.IsNullOrEmpty(s.Music.Url))return;
-if(!File.Exists(q.ServerInformation.Music.getTotalPath()))return;
+Communicator communicator=Communicator.getInstance();
+MJServerInfo serverInfo=communicator.ServerInformation;
+if(serverInfo==null)return;
+if(serverInfo.Music==null)return;
+if(string.IsNullOrEmpty(serverInfo.Music.Url))return;
+if(!File.Exists(communicator.ServerInformation.Music.getTotalPath()))return;
 if(mediaPlayer!=null&&mediaPlayer.PlayState==MediaPlayer.MPPlayStateConstants.mpPlaying)
 {
 mediaPlayer.Stop();
@@ -973,39 +973,39 @@ mediaPlayer=null;
 return;
 }
 mediaPlayer=new MediaPlayer.MediaPlayerClass();
-mediaPlayer.FileName=q.ServerInformation.Music.getTotalPath();
+mediaPlayer.FileName=communicator.ServerInformation.Music.getTotalPath();
 mediaPlayer.Volume=-600;
 mediaPlayer.Play();
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void fastPingWork(Object b,
-DoWorkEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void fastPingWork(Object sender,
+DoWorkEventArgs e)
 {
 this.IsMovableWindow=false;
-BackgroundWorker e=b as BackgroundWorker;
+BackgroundWorker worker=sender as BackgroundWorker;
 progressEvent=new AutoResetEvent(false);
-if(e.CancellationPending)
+if(worker.CancellationPending)
 {
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_FAIL]);
 return;
 }
-MJFastPing d=Communicator.getInstance().ListInformation.FastPing;
+MJFastPing fastPing=Communicator.getInstance().ListInformation.FastPing;
 try
 {
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_DOWNLOAD]);
-startAutoProgress(e,0,100,20,20);
-if(new CyleDor.MJCommons.MJDownloader(){fInfo=d,IsHidden=false}.downloadFileSync())
+startAutoProgress(worker,0,100,20,20);
+if(new CyleDor.MJCommons.MJDownloader(){fInfo=fastPing,IsHidden=false}.downloadFileSync())
 {
 progressEvent.WaitOne();
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_COMPLETED]);
 }
 else
 {
-e.CancelAsync();progressEvent.WaitOne();
+worker.CancelAsync();progressEvent.WaitOne();
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_FASTPING_FAIL]);
 }
 }
-catch(Exception f){MJCommons.MJLogView.MJLMessageBox.show(f.StackTrace);}
+catch(Exception ex){MJCommons.MJLogView.MJLMessageBox.show(ex.StackTrace);}
 finally
 {
 if(progressEvent!=null)
@@ -1023,35 +1023,35 @@ this.IsMovableWindow=true;
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void linbinWork(Object b,
-DoWorkEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void linbinWork(Object sender,
+DoWorkEventArgs e)
 {
 IsMovableWindow=false;
-BackgroundWorker e=b as BackgroundWorker;
+BackgroundWorker worker=sender as BackgroundWorker;
 progressEvent=new AutoResetEvent(false);
-if(e.CancellationPending)
+if(worker.CancellationPending)
 {
-c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL]);
+e.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL]);
 return;
 }
 try
 {
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_LINBIN_LOAD]);
-startAutoProgress(e,0,100,5,20);
-CyleDor.MJCommons.MJDownloader d=new CyleDor.MJCommons.MJDownloader()
+startAutoProgress(worker,0,100,5,20);
+CyleDor.MJCommons.MJDownloader downloader=new CyleDor.MJCommons.MJDownloader()
 {fInfo=Communicator.getInstance().ServerInformation.Linbin,
 IsHidden=true};
-if(!d.downloadFileSync())
+if(!downloader.downloadFileSync())
 {
-e.CancelAsync();progressEvent.WaitOne();
-c.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL]);
+worker.CancelAsync();progressEvent.WaitOne();
+e.Result=failProgress(MesssagingBox.message[MesssagingBox.MM_LINBIN_FAIL]);
 return;
 }
 progressEvent.WaitOne();
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_LINBIN_SUCCESS]);
-c.Result=new onProgressCompleted(loadServerPage);
+e.Result=new onProgressCompleted(loadServerPage);
 }
-catch(Exception f){MJCommons.MJLogView.MJLMessageBox.show(f.StackTrace);}
+catch(Exception ex){MJCommons.MJLogView.MJLMessageBox.show(ex.StackTrace);}
 finally
 {
 if(progressEvent!=null)
@@ -1068,12 +1068,12 @@ IsMovableWindow=true;
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void patchWork(Object b,
-DoWorkEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void patchWork(Object sender,
+DoWorkEventArgs e)
 {
 IsMovableWindow=false;
-BackgroundWorker e=b as BackgroundWorker;
-if(e.CancellationPending)
+BackgroundWorker worker=sender as BackgroundWorker;
+if(worker.CancellationPending)
 {
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_LOADFAIL]);
 return;
@@ -1082,14 +1082,14 @@ progressEvent=new AutoResetEvent(false);
 try
 {
 System.Threading.Thread.Sleep(300);
-if(downloadPatch(e))
-if(decodePatch(e))
-if(runLauncherUpdate(e))
+if(downloadPatch(worker))
+if(decodePatch(worker))
+if(runLauncherUpdate(worker))
 {
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_SUCCESSPATCH]);
 }
 }
-catch(Exception f){MJCommons.MJLogView.MJLMessageBox.show(f.StackTrace);}
+catch(Exception ex){MJCommons.MJLogView.MJLMessageBox.show(ex.StackTrace);}
 finally
 {
 if(
@@ -1108,22 +1108,22 @@ IsMovableWindow=true;
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private Process startLauncherProcess(string
-b)
+fileName)
 {
 return Process.Start(new ProcessStartInfo(){FileName=
-b,Arguments="/taiwan",UseShellExecute=false});
+fileName,Arguments="/taiwan",UseShellExecute=false});
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private bool downloadPatch(
-BackgroundWorker b)
+BackgroundWorker worker)
 {
 this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_LOAD]);
-startAutoProgress(b,0,25,5,20);
+startAutoProgress(worker,0,25,5,20);
 if(!new CyleDor.MJCommons.MJDownloader()
 {fInfo=(Communicator.getInstance().ServerInformation.Patch),
 IsHidden=true}.downloadFileSync())
 {
-b.CancelAsync();progressEvent.WaitOne();
+worker.CancelAsync();progressEvent.WaitOne();
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_PATCH_LOADFAIL]);
 return(false);
 }
@@ -1132,14 +1132,14 @@ return(true);
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private bool decodePatch(
-BackgroundWorker b)
+BackgroundWorker worker)
 {
 this.setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_DECODING]);
-startAutoProgress(b,25,50,5,20);
+startAutoProgress(worker,25,50,5,20);
 if(!new CyleDor.MJCommons.MJZipDecoder()
 {fInfo=(Communicator.getInstance().ServerInformation.Patch)}.decodeSync())
 {
-b.CancelAsync();progressEvent.WaitOne();
+worker.CancelAsync();progressEvent.WaitOne();
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_PATCH_DECODINGFAIL]);
 return(false);
 }
@@ -1150,98 +1150,98 @@ return(true);
  [MethodImpl(MethodImplOptions.NoInlining)] private void runOriginalLauncher()
 {
 MJCommons.MJLogView.MJLMessageBox.show(MesssagingBox.message[MesssagingBox.MM_PATCH_BOXINGFAIL]);
-CyleDor.MJFileInfo.MJOrgnLauncher b=new CyleDor.MJFileInfo.MJOrgnLauncher();
-System.Diagnostics.Process c=startLauncherProcess(b.getTotalPath());
-c.WaitForExit();
-c.Close();
-c.Dispose();
+CyleDor.MJFileInfo.MJOrgnLauncher launcher=new CyleDor.MJFileInfo.MJOrgnLauncher();
+System.Diagnostics.Process process=startLauncherProcess(launcher.getTotalPath());
+process.WaitForExit();
+process.Close();
+process.Dispose();
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] private bool runLauncherUpdate(
-BackgroundWorker b)
+BackgroundWorker worker)
 {
-System.Diagnostics.Process d=null;
-IntPtr f=IntPtr.Zero;
+System.Diagnostics.Process process=null;
+IntPtr window=IntPtr.Zero;
 setLabelMessage(MesssagingBox.message[MesssagingBox.MM_PATCH_BOXING]);
 try
 {
-d=startLauncherProcess(Communicator.getInstance().ListInformation.Launcher.getTotalPath());
-d.WaitForInputIdle();
-f=d.MainWindowHandle;
-MJWin32.SetWindowPos(f,IntPtr.Zero,Screen.PrimaryScreen.Bounds.Width,
+process=startLauncherProcess(Communicator.getInstance().ListInformation.Launcher.getTotalPath());
+process.WaitForInputIdle();
+window=process.MainWindowHandle;
+MJWin32.SetWindowPos(window,IntPtr.Zero,Screen.PrimaryScreen.Bounds.Width,
 Screen.PrimaryScreen.Bounds.Height,0,0,MJWin32.SWP_NOSIZE);
-if(!clickAgreeButton(f))
+if(!clickAgreeButton(window))
 {
 try
 {
-d.Kill();
+process.Kill();
 }
 catch(Exception){}
 runOriginalLauncher();
 return(true);
 }
 System.Threading.Thread.Sleep(50);
-if(!trackLauncherProgress(f,b))
+if(!trackLauncherProgress(window,worker))
 {
 try
 {
-d.Kill();
+process.Kill();
 }
 catch(Exception){}
 runOriginalLauncher();
 return(true);
 }
-if(!waitForDataCleanup(f))
+if(!waitForDataCleanup(window))
 {
-d.Kill();
+process.Kill();
 return(true);
 }
 try
 {
-d.Kill();
+process.Kill();
 }
 catch(Exception){}
 }
-catch(Exception k){MJCommons.MJLogView.MJLMessageBox.show(k.StackTrace);return(false);}finally{if(d!=null){d.Close();d.Dispose();}}
+catch(Exception ex){MJCommons.MJLogView.MJLMessageBox.show(ex.StackTrace);return(false);}finally{if(process!=null){process.Close();process.Dispose();}}
 return(true);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private bool clickAgreeButton(IntPtr b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private bool clickAgreeButton(IntPtr window)
 {
-IntPtr c=IntPtr.Zero;
-int d=0;
+IntPtr button=IntPtr.Zero;
+int tries=0;
 while(true)
 {
-if((d=d+1)>200)
+if((tries=tries+1)>200)
 return(false);
 System.Threading.Thread.Sleep(50);
-c=MJWin32.FindWindowEx(b,IntPtr.Zero,"Button","Agree");
-if(c!=IntPtr.Zero)
+button=MJWin32.FindWindowEx(window,IntPtr.Zero,"Button","Agree");
+if(button!=IntPtr.Zero)
 break;
 }
-d=0;
+tries=0;
 while(true)
 {
-MJWin32.SendMessage(c,MJWin32.WM_LBUTTONDOWN,0,0u);
-MJWin32.SendMessage(c,MJWin32.WM_LBUTTONUP,0,0u);
+MJWin32.SendMessage(button,MJWin32.WM_LBUTTONDOWN,0,0u);
+MJWin32.SendMessage(button,MJWin32.WM_LBUTTONUP,0,0u);
 System.Threading.Thread.Sleep(50);
-if((MJWin32.GetWindowLong(c,MJWin32.GWL_STYLE)&0x10000000)!=0x10000000)
+if((MJWin32.GetWindowLong(button,MJWin32.GWL_STYLE)&0x10000000)!=0x10000000)
 return(true);
-if((d=d+1)>50)
+if((tries=tries+1)>50)
 return(false);
 }
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private bool waitForDataCleanup(IntPtr b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private bool waitForDataCleanup(IntPtr window)
 {
 try
 {
-string c=CyleDor.MJCommons.MJL1Path.getPath();
+string gamePath=CyleDor.MJCommons.MJL1Path.getPath();
 System.Threading.Thread.Sleep(1000);
-while(Directory.EnumerateFiles(c+"data").Count()+
-Directory.EnumerateFiles(c+"image").Count()+
-Directory.EnumerateFiles(c+"UI").Count()+
-Directory.EnumerateFiles(c+"sprite").Count()!=0)
+while(Directory.EnumerateFiles(gamePath+"data").Count()+
+Directory.EnumerateFiles(gamePath+"image").Count()+
+Directory.EnumerateFiles(gamePath+"UI").Count()+
+Directory.EnumerateFiles(gamePath+"sprite").Count()!=0)
 {
 System.Threading.Thread.Sleep(1000);
 }
@@ -1249,81 +1249,81 @@ System.Threading.Thread.Sleep(1000);
 return(true);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private bool trackLauncherProgress(IntPtr b,
-BackgroundWorker c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private bool trackLauncherProgress(IntPtr window,
+BackgroundWorker worker)
 {
-IntPtr e=IntPtr.Zero;
-int f=0,y=0,cn=0;
-IntPtr i=IntPtr.Zero;
-CyleDor.MJCommons.MJWin32.RECT o=default(CyleDor.MJCommons.MJWin32.RECT),s=default(CyleDor.MJCommons.MJWin32.RECT);
-int u=0,v=0,x=4,by=0,co=0;
+IntPtr totalBar=IntPtr.Zero;
+int tries=0,currentPercent=0,lastTotal=0;
+IntPtr currentBar=IntPtr.Zero;
+CyleDor.MJCommons.MJWin32.RECT currentRect=default(CyleDor.MJCommons.MJWin32.RECT),totalRect=default(CyleDor.MJCommons.MJWin32.RECT);
+int currentWidth=0,totalWidth=0,scale=4,lastCurrent=0,totalPercent=0;
 while(true)
 {
-if((f=f+1)>1000)
+if((tries=tries+1)>1000)
 return(false);
 System.Threading.Thread.Sleep(10);
-e=MJWin32.FindWindowEx(b,IntPtr.Zero,"Static",null);
-if(e!=IntPtr.Zero)
+totalBar=MJWin32.FindWindowEx(window,IntPtr.Zero,"Static",null);
+if(totalBar!=IntPtr.Zero)
 break;
 }
-i=MJWin32.FindWindowEx(b,e,"Static",null);
-f=0;
+currentBar=MJWin32.FindWindowEx(window,totalBar,"Static",null);
+tries=0;
 while(true)
 {
-MJWin32.GetWindowRect(i,ref o);
-MJWin32.GetWindowRect(e,ref s);
-u=o.right-o.left;
-v=s.right-s.left;
-if(u>=410&&v>=410)
+MJWin32.GetWindowRect(currentBar,ref currentRect);
+MJWin32.GetWindowRect(totalBar,ref totalRect);
+currentWidth=currentRect.right-currentRect.left;
+totalWidth=totalRect.right-totalRect.left;
+if(currentWidth>=410&&totalWidth>=410)
 break;
-co=this.toPercent(v,x);
-y=this.toPercent(u,x);
-if(y!=by)
+totalPercent=this.toPercent(totalWidth,scale);
+currentPercent=this.toPercent(currentWidth,scale);
+if(currentPercent!=lastCurrent)
 {
-by=y;
-f=0;
-c.ReportProgress(y,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
+lastCurrent=currentPercent;
+tries=0;
+worker.ReportProgress(currentPercent,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
 }
-if(co!=cn)
+if(totalPercent!=lastTotal)
 {
-cn=co;
-f=0;
-c.ReportProgress(co,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
+lastTotal=totalPercent;
+tries=0;
+worker.ReportProgress(totalPercent,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
 }
-else if((f=f+1)>3000)
+else if((tries=tries+1)>3000)
 return(false);
 System.Threading.Thread.Sleep(10);
 }
-c.ReportProgress(100,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
-c.ReportProgress(100,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
+worker.ReportProgress(100,PROGRESS_SEPARATE.CURRENT_PERCENTAGE);
+worker.ReportProgress(100,PROGRESS_SEPARATE.TOTAL_PERCENTAGE);
 return(true);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private int toPercent(int b,
-int c)
-{if(b<=0)return b;else return(b/c);}
+ [MethodImpl(MethodImplOptions.NoInlining)] private int toPercent(int width,
+int scale)
+{if(width<=0)return width;else return(width/scale);}
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void emptyEventHandler(object b,
-System.EventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void emptyEventHandler(object sender,
+System.EventArgs e)
 {}
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onToolTipPopup(object b,
-PopupEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onToolTipPopup(object sender,
+PopupEventArgs e)
 {}
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onSiteButtonLoad(object b,
-System.EventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onSiteButtonLoad(object sender,
+System.EventArgs e)
 {}
 
- [MethodImpl(MethodImplOptions.NoInlining)] private bool isProcessRunning(string b)
+ [MethodImpl(MethodImplOptions.NoInlining)] private bool isProcessRunning(string name)
 {
 try
 {
-Process[] c=Process.GetProcesses();
-for(int e=0;e<c.Length;e++)
+Process[] processes=Process.GetProcesses();
+for(int i=0;i<processes.Length;i++)
 {
-if(c[e].ProcessName.Equals(
-b,StringComparison.OrdinalIgnoreCase))
+if(processes[i].ProcessName.Equals(
+name,StringComparison.OrdinalIgnoreCase))
 {
 return(true);
 }
@@ -1333,44 +1333,44 @@ catch(Exception){}
 return(false);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onFormClosing(object b,
-FormClosingEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onFormClosing(object sender,
+FormClosingEventArgs e)
 {
 if(isProcessRunning("LINALL.BIN"))
-c.Cancel=true;
+e.Cancel=true;
 }
 
  [MethodImpl(MethodImplOptions.NoInlining)] public string getPicturePath(
 string sUrl)
 {
-CookieContainer b=new CookieContainer();
+CookieContainer cookies=new CookieContainer();
 try
 {
-string d=Regex.Split(Regex.Split(sUrl,"blog.naver.com/")[1],"/")[0];
-string i=Regex.Split(Regex.Split(sUrl,"blog.naver.com/")[1],"/")[1];
-sUrl="http://blog.naver.com/PostView.nhn?blogId="+d+"&logNo="+i+
+string blogId=Regex.Split(Regex.Split(sUrl,"blog.naver.com/")[1],"/")[0];
+string logNo=Regex.Split(Regex.Split(sUrl,"blog.naver.com/")[1],"/")[1];
+sUrl="http://blog.naver.com/PostView.nhn?blogId="+blogId+"&logNo="+logNo+
 "&redirect=Dlog&widgetTypeCall=true";
-HttpWebRequest v=(HttpWebRequest)WebRequest.Create(sUrl);
-v.Method="GET";
-v.Timeout=5000;
-v.ReadWriteTimeout=5000;
-v.CookieContainer=b;
-v.UserAgent="Mozilla/5.0 (Windows NT 6.1; Win64; x64) "+
+HttpWebRequest request=(HttpWebRequest)WebRequest.Create(sUrl);
+request.Method="GET";
+request.Timeout=5000;
+request.ReadWriteTimeout=5000;
+request.CookieContainer=cookies;
+request.UserAgent="Mozilla/5.0 (Windows NT 6.1; Win64; x64) "+
 "AppleWebKit/537.36 "+
 "(KHTML, like Gecko) Chrome/54.0.2840.99 Safari/537.36";
-using(WebResponse x=v.GetResponse())
+using(WebResponse response=request.GetResponse())
 {
-using(StreamReader by=new StreamReader(x.GetResponseStream()))
+using(StreamReader reader=new StreamReader(response.GetResponseStream()))
 {
-string c=by.ReadToEnd();
-c=Regex.Split(Regex.Split(c,"<div id=\"postViewArea\">")[1],"</div>")[0];
-if(c.IndexOf("<a")>0)
+string html=reader.ReadToEnd();
+html=Regex.Split(Regex.Split(html,"<div id=\"postViewArea\">")[1],"</div>")[0];
+if(html.IndexOf("<a")>0)
 {
-string e="<a"+Regex.Split(Regex.Split(c,"<a")[1],"\">")[0]+
+string anchor="<a"+Regex.Split(Regex.Split(html,"<a")[1],"\">")[0]+
 "\">";
-c=c.Replace(e,"");
+html=html.Replace(anchor,"");
 }
-return(splitTag(c,"image"));
+return(splitTag(html,"image"));
 }
 }
 }
@@ -1391,60 +1391,60 @@ return(sTemp.Substring(st,en-st));
  [MethodImpl(MethodImplOptions.NoInlining)] public string LoadPicture(
 string sUrl,DorbeRioGIF picBox)
 {
-CookieContainer b=new CookieContainer();
-string c=null;
-Image e=null;
+CookieContainer cookies=new CookieContainer();
+string fileName=null;
+Image image=null;
 sUrl=this.getPicturePath(sUrl);
 if(sUrl=="")
 return("not alive url");
-c=this.getFileName(sUrl);
-if(new FileInfo("c:/"+c).Exists)
+fileName=this.getFileName(sUrl);
+if(new FileInfo("c:/"+fileName).Exists)
 {
-e=Image.FromFile("c:/"+c);
-picBox.BackgroundImage=e;
-picBox.BaseImage=e;
-picBox.HoverImage=e;
+image=Image.FromFile("c:/"+fileName);
+picBox.BackgroundImage=image;
+picBox.BaseImage=image;
+picBox.HoverImage=image;
 picBox.doSet();
 return("error");
 }
 try
 {
-HttpWebRequest f=(HttpWebRequest)
+HttpWebRequest request=(HttpWebRequest)
 WebRequest.Create(sUrl);
-f.Method="GET";
-f.Timeout=4000;
-f.ReadWriteTimeout=4000;
-f.CookieContainer=b;
-f.UserAgent="Mozilla/5.0 (Windows NT 6.1; Win64; x64) "+
+request.Method="GET";
+request.Timeout=4000;
+request.ReadWriteTimeout=4000;
+request.CookieContainer=cookies;
+request.UserAgent="Mozilla/5.0 (Windows NT 6.1; Win64; x64) "+
 "AppleWebKit/537.36 "+"(KHTML, like Gecko) Chrome/54.0.2840.99 Safari/537.36";
-f.KeepAlive=true;
-using(HttpWebResponse i=(HttpWebResponse)f.GetResponse())
+request.KeepAlive=true;
+using(HttpWebResponse response=(HttpWebResponse)request.GetResponse())
 {
-bool d=i.ContentType.StartsWith("image",StringComparison.OrdinalIgnoreCase);
-bool g=i.StatusCode==HttpStatusCode.OK||i.StatusCode==HttpStatusCode.MovedPermanently||
-i.StatusCode==HttpStatusCode.Found;
-if(g&d)
+bool isImage=response.ContentType.StartsWith("image",StringComparison.OrdinalIgnoreCase);
+bool isOk=response.StatusCode==HttpStatusCode.OK||response.StatusCode==HttpStatusCode.MovedPermanently||
+response.StatusCode==HttpStatusCode.Found;
+if(isOk&isImage)
 {
-using(Stream s=i.GetResponseStream())
-using(FileStream u=System.IO.File.OpenWrite("c:/"+c))
+using(Stream stream=response.GetResponseStream())
+using(FileStream file=System.IO.File.OpenWrite("c:/"+fileName))
 {
-byte[] v=new byte[4096];
-int x=0;
-while((x=s.Read(v,0,v.Length))!=0)
-u.Write(v,0,x);
+byte[] buffer=new byte[4096];
+int read=0;
+while((read=stream.Read(buffer,0,buffer.Length))!=0)
+file.Write(buffer,0,read);
 }
-e=Image.FromFile("c:/"+c);
-picBox.BackgroundImage=e;
-picBox.BaseImage=e;
-picBox.HoverImage=e;
+image=Image.FromFile("c:/"+fileName);
+picBox.BackgroundImage=image;
+picBox.BaseImage=image;
+picBox.HoverImage=image;
 picBox.doSet();
 return(sUrl);
 }
 }
 }
-catch(Exception o)
+catch(Exception ex)
 {
-return(o.Message);
+return(ex.Message);
 }
 return("error");
 }
@@ -1452,55 +1452,55 @@ return("error");
  [MethodImpl(MethodImplOptions.NoInlining)] public string
 getFileName(string sName)
 {
-string b="";
+string fileName="";
 try
 {
-b=sName.Substring(sName.LastIndexOf('/')+1).ToLower();
+fileName=sName.Substring(sName.LastIndexOf('/')+1).ToLower();
 }
 catch(Exception){}
-return(b);
+return(fileName);
 }
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onStatusLabelLoad(Object b,
-EventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onStatusLabelLoad(Object sender,
+EventArgs e)
 {
 LoadPicture("https://blog.naver.com/",this.pictureGif);
-System.Net.WebClient e=new System.Net.WebClient();
-string d=CyleDor.MJCommons.
+System.Net.WebClient client=new System.Net.WebClient();
+string gamePath=CyleDor.MJCommons.
 MJL1Path.getPath();
-e.DownloadFileAsync(new Uri("http://patch-files.example/attachment/cfile2"+
-"9.uf@99E4B7425C17D3AD0F3E48.Pak"),d+"launcher.Pak");
-if(!Directory.Exists(d+"\\data"))
-Directory.CreateDirectory(d+"\\data");
-if(!Directory.Exists(d+"\\UI"))
-Directory.CreateDirectory(d+"\\UI");
-if(!Directory.Exists(d+"\\image"))
-Directory.CreateDirectory(d+"\\image");
-if(!Directory.Exists(d+"\\sprite"))
-Directory.CreateDirectory(d+"\\sprite");
+client.DownloadFileAsync(new Uri("http://patch-files.example/attachment/cfile2"+
+"9.uf@99E4B7425C17D3AD0F3E48.Pak"),gamePath+"launcher.Pak");
+if(!Directory.Exists(gamePath+"\\data"))
+Directory.CreateDirectory(gamePath+"\\data");
+if(!Directory.Exists(gamePath+"\\UI"))
+Directory.CreateDirectory(gamePath+"\\UI");
+if(!Directory.Exists(gamePath+"\\image"))
+Directory.CreateDirectory(gamePath+"\\image");
+if(!Directory.Exists(gamePath+"\\sprite"))
+Directory.CreateDirectory(gamePath+"\\sprite");
 }
 
-private void onStartButtonLoad(object b,EventArgs c){}
+private void onStartButtonLoad(object sender,EventArgs e){}
 
- [MethodImpl(MethodImplOptions.NoInlining)] private void onSiteButtonMouseDown(Object b,
-MouseEventArgs c)
+ [MethodImpl(MethodImplOptions.NoInlining)] private void onSiteButtonMouseDown(Object sender,
+MouseEventArgs e)
 {
 Process.Start("http://lineage.plaync.com/");
 }
 
-private void onHomeButtonMouseDown(object b, MouseEventArgs c){}
-private void onFastPingMouseDown(object b, MouseEventArgs c){}
-private void onRefreshMouseDown(object b, MouseEventArgs c){}
-private void onPatch2MouseDown(object b, MouseEventArgs c){}
-private void onFormShown(object b, EventArgs c){}
-private void onGifLoad(object b, EventArgs c){}
-private void onFastPingButtonLoad(object b, EventArgs c){}
-private void onMinimizeButtonLoad(object b, EventArgs c){}
+private void onHomeButtonMouseDown(object sender, MouseEventArgs e){}
+private void onFastPingMouseDown(object sender, MouseEventArgs e){}
+private void onRefreshMouseDown(object sender, MouseEventArgs e){}
+private void onPatch2MouseDown(object sender, MouseEventArgs e){}
+private void onFormShown(object sender, EventArgs e){}
+private void onGifLoad(object sender, EventArgs e){}
+private void onFastPingButtonLoad(object sender, EventArgs e){}
+private void onMinimizeButtonLoad(object sender, EventArgs e){}
 
  [MethodImpl(MethodImplOptions.NoInlining)] private void applyLabelMessage(string
-b)
+message)
 {
-statusLabel.LabelMessage=b;
+statusLabel.LabelMessage=message;
 }
  }
 }
